@@ -1,0 +1,13 @@
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace ContentManager.Entities
+{
+    public class TaskManager
+    {
+        public CancellationTokenSource cancellationTokenSource = new CancellationTokenSource();
+        public Task task = null;
+        public int count = 0;
+        public int maxSizeDB = 10;
+    }
+}
