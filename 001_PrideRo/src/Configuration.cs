@@ -6,18 +6,6 @@ namespace PrideRo
     /// <summary>
     /// Caller identity and credentials: tax ID, certificate and key, licensing and proxy settings.
     /// </summary>
-    [ComVisible(true)]
-    [InterfaceType(ComInterfaceType.InterfaceIsDual)]
-    public interface iConfiguration
-    {
-        string RfcSolicitud { get; set; }
-        string CertificadoCER { get; set; }
-        string CertificadoKEY { get; set; }
-        string CertificadoPassword { get; set; }
-        Licenciamiento Licenciamiento { get; set; }
-        ProxyInfo ProxyInfo { get; set; }
-    }
-
     [ClassInterface(ClassInterfaceType.None)]
     [ComSourceInterfaces(typeof(iConfiguration))]
     [Guid("58E8AF38-DA7E-44D9-8F73-632BFBC4663C")]

@@ -4,21 +4,6 @@ using System.Runtime.InteropServices;
 namespace PrideRo
 {
     /// <summary>
-    /// Licensing values passed along with the configuration; each is stored exactly as given,
-    /// without validation.
-    /// </summary>
-    [ComVisible(true)]
-    [InterfaceType(ComInterfaceType.InterfaceIsDual)]
-    public interface iLicenciamiento
-    {
-        string Serial { get; set; }
-        string CodigoActivacion { get; set; }
-        string CodigoSitio { get; set; }
-        string VersionTag { get; set; }
-        string CompanyCode { get; set; }
-    }
-
-    /// <summary>
     /// COM class that other callers create through its ProgId; the Guid and ProgId have to stay the
     /// same so existing registrations still resolve.
     /// </summary>

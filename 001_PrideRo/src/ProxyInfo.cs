@@ -6,19 +6,6 @@ namespace PrideRo
     /// <summary>
     /// Proxy settings; nothing here checks them, so a zero Port or a null Host is stored as it is.
     /// </summary>
-    [ComVisible(true)]
-    [InterfaceType(ComInterfaceType.InterfaceIsDual)]
-    public interface iProxyInfo
-    {
-        string Host { get; set; }
-        int Port { get; set; }
-        string Userid { get; set; }
-        /// <summary>
-        /// The password is kept as plain text and can be read back through the getter.
-        /// </summary>
-        string Passwd { get; set; }
-    }
-
     [ClassInterface(ClassInterfaceType.None)]
     [ComSourceInterfaces(typeof(iProxyInfo))]
     [Guid("6A060AEE-9AE7-40CF-BC1B-BDDDB666D4CE")]

@@ -129,7 +129,7 @@ namespace PrideRo
                 ConsultingProvider endpoints = new ConsultingProvider();
                 Conciliacion.ConsultaCFDI.ControlTag controlTag = null;
                 //proxy
-                ProxyInfo proxy = null;
+                Conciliacion.Domain.ProxyInfo proxy = null;
                 //Licenciamiento
                 if (configuration != null)
                 {
@@ -158,7 +158,7 @@ namespace PrideRo
                     // in place.
                     if (parameters.ConsultarPor >= 0)
                     {
-                        paramConsIDs.ConsultarPor = parameters.ConsultarPor;
+                        paramConsIDs.ConsultarPor = (int)parameters.ConsultarPor;
                     }
                     paramConsIDs.FechaFinal = parameters.FechaFinal;
                     paramConsIDs.FechaInicial = parameters.FechaInicial;
@@ -230,7 +230,7 @@ namespace PrideRo
                 ConsultingProvider endpoints = new ConsultingProvider();
                 Conciliacion.DocumentXML.Licenciamiento license = null;
                 //proxy
-                ProxyInfo proxy = null;
+                Conciliacion.Domain.ProxyInfo proxy = null;
 
                 if (configuration != null)
                 {
@@ -258,11 +258,11 @@ namespace PrideRo
                     // library's defaults are kept.
                     if(parameters.TipoConsulta >= 0)
                     {
-                        paramConsXML.TipoConsulta = parameters.TipoConsulta;
+                        paramConsXML.TipoConsulta = (int)parameters.TipoConsulta;
                     }
                     if (parameters.TipoConsultaPorRelacion >= 0)
                     {
-                        paramConsXML.TipoConsultaPorRelacion = parameters.TipoConsultaPorRelacion;
+                        paramConsXML.TipoConsultaPorRelacion = (int)parameters.TipoConsultaPorRelacion;
                     }
                 }
 
@@ -295,7 +295,7 @@ namespace PrideRo
                                 resConsultaXML.IDsDocumentXML[i].XmlDoctoRelacionados.Length > 0)
                             {
                                 result.iDsDocumentXML[i].xmlDoctoRelacionados =
-                                    new DoctoXML[resConsultaXML.IDsDocumentXML[i].XmlDoctoRelacionados.Length];
+                                    new PrideRo.DocumentXMLDomain.DoctoXML[resConsultaXML.IDsDocumentXML[i].XmlDoctoRelacionados.Length];
                                 // The length is stored next to the array so COM clients can loop
                                 // over it without array marshaling.
                                 result.iDsDocumentXML[i].XmlDoctoRelacionadosLength =
@@ -338,7 +338,7 @@ namespace PrideRo
                 ConsultingProvider endpoints = new ConsultingProvider();
                 Conciliacion.Validacion.ControlTag ctrltag = null;
                 //proxy
-                ProxyInfo proxy = null;
+                Conciliacion.Domain.ProxyInfo proxy = null;
                 if (configuration != null)
                 {
                     ctrltag = new Conciliacion.Validacion.ControlTag();
@@ -399,7 +399,7 @@ namespace PrideRo
                 ConsultingProvider endpoints = new ConsultingProvider();
                 Conciliacion.CancelacionCFD.ControlTag ctrlTag = new Conciliacion.CancelacionCFD.ControlTag();
                 //proxy
-                ProxyInfo proxy = null;
+                Conciliacion.Domain.ProxyInfo proxy = null;
                 if (configuration != null)
                 {
                     ctrlTag = new Conciliacion.CancelacionCFD.ControlTag();
@@ -488,7 +488,7 @@ namespace PrideRo
         {
             Conciliacion.ConsultaCFDI.Licenciamiento license = null;
             //proxy
-            ProxyInfo proxy = null;
+            Conciliacion.Domain.ProxyInfo proxy = null;
             string rfcSolicitud = "";
 
             if (configuration != null)

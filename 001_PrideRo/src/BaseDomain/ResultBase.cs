@@ -3,20 +3,6 @@ using System.Runtime.InteropServices;
 
 namespace PrideRo.BaseDomain
 {
-    [ComVisible(true)]
-    [InterfaceType(ComInterfaceType.InterfaceIsDual)]
-    public interface iResultBase
-    {
-        /// <summary>
-        /// These lengths are plain settable values and are never derived from the arrays, so they
-        /// only match the data if whoever fills the object keeps them in step.
-        /// </summary>
-        int InformacionAdicionalLength { get; set; }
-        int InformacionLicenciamientoLength { get; set; }
-        string getInfoAdicional(int index);
-        string getInfoLicenciamiento(int index);
-    }
-
     [ClassInterface(ClassInterfaceType.None)]
     [ComSourceInterfaces(typeof(iResultBase))]
     [Guid("497BD9FB-56C2-4C22-8744-62DF6EC01C45")]

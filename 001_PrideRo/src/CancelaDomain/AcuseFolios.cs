@@ -4,17 +4,6 @@ using System.Runtime.InteropServices;
 namespace PrideRo.CancelaDomain
 {
     /// <summary>
-    /// Acknowledgement for a single cancelled UUID and the status reported for it.
-    /// </summary>
-    [ComVisible(true)]
-    [InterfaceType(ComInterfaceType.InterfaceIsDual)]
-    public interface iAcuseFolios
-    {
-        string UUID { get; set; }
-        string EstatusUUID { get; set; }
-    }
-
-    /// <summary>
     /// This class declares no constructor; the default public one is enough for COM creation.
     /// </summary>
     [ClassInterface(ClassInterfaceType.None)]

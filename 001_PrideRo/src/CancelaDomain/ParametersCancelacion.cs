@@ -3,17 +3,6 @@ using System.Runtime.InteropServices;
 
 namespace PrideRo.CancelaDomain
 {
-    /// <summary>
-    /// Only Fecha is on the COM interface; setFolios is public on the class but not part of
-    /// iParametersCancelacion.
-    /// </summary>
-    [ComVisible(true)]
-    [InterfaceType(ComInterfaceType.InterfaceIsDual)]
-    public interface iParametersCancelacion
-    {
-        DateTime Fecha { get; set; }
-    }
-
     [ClassInterface(ClassInterfaceType.None)]
     [ComSourceInterfaces (typeof(iParametersCancelacion))]
     [Guid("62A150DE-A200-409D-97DB-F92657331CA8")]

@@ -5,28 +5,6 @@ using System.Runtime.InteropServices;
 
 namespace PrideRo.CancelaDomain
 {
-    [ComVisible(true)]
-    [InterfaceType(ComInterfaceType.InterfaceIsDual)]
-    public interface iResultCancelacion
-    {
-        /// <summary>
-        /// Set separately from folios, so the filler has to keep it equal to the array length.
-        /// </summary>
-        int FoliosLength { get; set; }
-
-        DateTime Fecha { get; set; }
-
-        string RFCEmisor { get; set; }
-
-        string Signature { get; set; }
-
-        /// <summary>
-        /// Index runs from 0 to folios.Length-1; a bad index or a null array both give the same
-        /// fixed message.
-        /// </summary>
-        AcuseFolios getFolio(int index);
-    }
-
     [ClassInterface(ClassInterfaceType.None)]
     [ComSourceInterfaces(typeof(iResultCancelacion))]
     [Guid("B7C49D4F-5FC1-40C3-901C-3A4BC3C19E1C")]

@@ -7,25 +7,6 @@ namespace PrideRo.ConsultaDomain
     /// Filter for listing invoice IDs; the dates are kept as strings and are never parsed or
     /// range-checked here.
     /// </summary>
-    [ComVisible(true)]
-    [InterfaceType(ComInterfaceType.InterfaceIsDual)]
-    public interface iParametersConsultaUUID
-    {
-        /// <summary>
-        /// Whatever string the caller sends is stored; its format is only enforced, if at all, by
-        /// code that reads it.
-        /// </summary>
-        string FechaInicial { get; set; }
-
-        string FechaFinal { get; set; }
-
-        TipoConsulta ConsultarPor { get; set; }
-
-        string TipoDocumento { get; set; }
-
-        string Serie { get; set; }
-    }
-
     [ClassInterface(ClassInterfaceType.None)]
     [ComSourceInterfaces(typeof(iParametersConsultaUUID))]
     [Guid("D7DE5BFA-C525-4B5B-9C5B-F3D3A1B92CE6")]

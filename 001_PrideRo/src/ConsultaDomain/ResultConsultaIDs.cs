@@ -5,19 +5,6 @@ using PrideRo.BaseDomain;
 
 namespace PrideRo.ConsultaDomain
 {
-    [ComVisible(true)]
-    [InterfaceType(ComInterfaceType.InterfaceIsDual)]
-    public interface iResultConsultaIDs
-    {
-        /// <summary>
-        /// Settable on its own and never checked against listaIDs, so a caller looping
-        /// 0..BasicInfoLength-1 relies on the filler keeping the two equal.
-        /// </summary>
-        int BasicInfoLength { get; set; }
-
-        BasicInfoCFDI getBasicInfo(int index);
-    }
-
     [ClassInterface(ClassInterfaceType.None)]
     [ComSourceInterfaces(typeof(iResultConsultaIDs))]
     [Guid("5D434E2E-CF37-4E80-8447-7FB21C26A7C3")]
@@ -55,24 +42,6 @@ namespace PrideRo.ConsultaDomain
     /// <summary>
     /// Summary of one invoice as returned by an ID query, including whether it is marked cancelled.
     /// </summary>
-    [ComVisible(true)]
-    [InterfaceType(ComInterfaceType.InterfaceIsDual)]
-    public interface iBasicInfoCFDI
-    {
-        string IdDocumento { get; set; }
-        string UUID { get; set; }
-        string RFCEmisor { get; set; }
-        string RFCReceptor { get; set; }
-        string Folio { get; set; }
-        string Serie { get; set; }
-        DateTime FechaDocumento { get; set; }
-        bool CanceladoSAT { get; set; }
-        /// <summary>
-        /// Double, not decimal, so cent amounts may not be held exactly.
-        /// </summary>
-        double Total { get; set; }
-    }
-
     [ClassInterface(ClassInterfaceType.None)]
     [ComSourceInterfaces(typeof(iBasicInfoCFDI))]
     [Guid("40FD040E-E7E3-443F-BFFB-D6FC7DA8F591")]

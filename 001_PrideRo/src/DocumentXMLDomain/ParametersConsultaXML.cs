@@ -3,29 +3,6 @@ using System.Runtime.InteropServices;
 
 namespace PrideRo.DocumentXMLDomain
 {
-    /// <summary>
-    /// COM-visible dual interface, so late-bound script callers and early-bound clients both reach
-    /// these members; adding, removing or reordering members changes its dispatch layout.
-    /// </summary>
-    [ComVisible(true)]
-    [InterfaceType(ComInterfaceType.InterfaceIsDual)]
-    public interface iParametersConsultaXML
-    {
-        TipoConsultaPorRelacion TipoConsultaPorRelacion { get; set; }
-
-        /// <summary>
-        /// Arrays come in as setter methods, not properties, so each element is marshalled as an
-        /// ANSI BSTR from the COM caller.
-        /// </summary>
-        void setListaUUIDs([In, MarshalAs(UnmanagedType.AnsiBStr)]string[] uuids);
-
-        string TipoDocumento { get; set; }
-
-        void setCodigoTipoDoctoRelacionado([In, MarshalAs(UnmanagedType.AnsiBStr)]string[] codigoTipo);
-
-        TipoConsulta TipoConsulta { get; set; }
-    }
-
     [ClassInterface(ClassInterfaceType.None)]
     [ComSourceInterfaces(typeof(iParametersConsultaXML))]
     [Guid("E6300DF7-471B-4C18-8C3A-7B3EC8C3A1FC")]

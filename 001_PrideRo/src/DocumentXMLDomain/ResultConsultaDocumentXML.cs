@@ -5,25 +5,6 @@ using PrideRo.BaseDomain;
 
 namespace PrideRo.DocumentXMLDomain
 {
-    [ComVisible(true)]
-    [InterfaceType(ComInterfaceType.InterfaceIsDual)]
-    public interface iResultConsultaDocumentXML
-    {
-        /// <summary>
-        /// Settable count that is kept apart from iDsDocumentXML; it reports only what the filler
-        /// stored, not the real array length.
-        /// </summary>
-        int DocumentLength { get; set; }
-
-        IDDocumentXML getIDDoctoXML(int index);
-
-        /// <summary>
-        /// Two-level lookup: indexDocto picks the queried document, indexDoctoRelacionado picks one
-        /// of that document's related documents.
-        /// </summary>
-        DoctoXML getDoctoXMLRelacionado(int indexDocto, int indexDoctoRelacionado);
-    }
-
     [ClassInterface(ClassInterfaceType.None)]
     [ComSourceInterfaces(typeof(iResultConsultaDocumentXML))]
     [Guid("4A0F52AB-23F8-427A-A7E2-0D727420C75C")]
@@ -82,21 +63,6 @@ namespace PrideRo.DocumentXMLDomain
     /// One query result: its query ID, the main document, and a count of related documents reached
     /// through ResultConsultaDocumentXML.getDoctoXMLRelacionado.
     /// </summary>
-    [ComVisible(true)]
-    [InterfaceType(ComInterfaceType.InterfaceIsDual)]
-    public interface iIDDocumentXML
-    {
-        string IDConsulta { get; set; }
-
-        DoctoXML XmlDoctoConsulta { get; set; }
-
-        /// <summary>
-        /// Not derived from xmlDoctoRelacionados; the code filling the object has to keep it equal
-        /// to that array's length.
-        /// </summary>
-        int XmlDoctoRelacionadosLength { get; set; }
-    }
-
     [ClassInterface(ClassInterfaceType.None)]
     [ComSourceInterfaces(typeof(iIDDocumentXML))]
     [Guid("947F2CFA-347B-47E0-8FF9-89166969E181")]
@@ -136,25 +102,6 @@ namespace PrideRo.DocumentXMLDomain
     /// <summary>
     /// One returned document with its XML text and metadata; every field is a plain settable value.
     /// </summary>
-    [ComVisible(true)]
-    [InterfaceType(ComInterfaceType.InterfaceIsDual)]
-    public interface iDoctoXML
-    {
-        string ID { get; set; }
-        string UUID { get; set; }
-        string XMLDocto { get; set; }
-        string RFCEmisor { get; set; }
-        string RFCReceptor { get; set; }
-        DateTime FechaDocto { get; set; }
-        string CodigoTipoDocto { get; set; }
-        DateTime FechaCreacion { get; set; }
-        DateTime FechaModificacion { get; set; }
-        /// <summary>
-        /// Stored as a double, so amounts are not held in exact decimal form.
-        /// </summary>
-        double Total { get; set; }
-    }
-
     [ClassInterface(ClassInterfaceType.None)]
     [ComSourceInterfaces(typeof(iDoctoXML))]
     [Guid("323C9137-BE6E-4268-A7AF-D86C2070A966")]
