@@ -73,32 +73,32 @@ namespace ContentManager.Common
     {
         public static void loggerInfo(string methodName, string msg, T value)
         {
-            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(string.Format("{0} - {1}", methodName, msg), "Trace", 3, 1, DalrirenLog.TraceEventType.Information, value.GetType().Name, null));
+            SaciLog.Logger.Write(new SaciLog.LogEntry(string.Format("{0} - {1}", methodName, msg), "Trace", 3, 1, SaciLog.TraceEventType.Information, value.GetType().Name, null));
         }
 
         public static void loggerStart(string methodName, string msg, T value)
         {
-            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(string.Format("{0}: {1} - {2}",value.GetType().Name, methodName, msg), "Trace", 2, 1, DalrirenLog.TraceEventType.Start, value.GetType().Name, null));
+            SaciLog.Logger.Write(new SaciLog.LogEntry(string.Format("{0}: {1} - {2}",value.GetType().Name, methodName, msg), "Trace", 2, 1, SaciLog.TraceEventType.Start, value.GetType().Name, null));
         }
 
         public static void loggerStop(string methodName, string msg, T value)
         {
-            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(string.Format("{0}: {1} - {2}", value.GetType().Name, methodName, msg), "Trace", 2, 1, DalrirenLog.TraceEventType.Stop, value.GetType().Name, null));
+            SaciLog.Logger.Write(new SaciLog.LogEntry(string.Format("{0}: {1} - {2}", value.GetType().Name, methodName, msg), "Trace", 2, 1, SaciLog.TraceEventType.Stop, value.GetType().Name, null));
         }
 
         public static void loggerError(string methodName, string msg, T value)
         {
-            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(string.Format("{0}: {1} - {2}", value.GetType().Name, methodName, msg), "Trace", 1, 1, DalrirenLog.TraceEventType.Error, value.GetType().Name, null));
+            SaciLog.Logger.Write(new SaciLog.LogEntry(string.Format("{0}: {1} - {2}", value.GetType().Name, methodName, msg), "Trace", 1, 1, SaciLog.TraceEventType.Error, value.GetType().Name, null));
         }
 
         public static void loggerCritical(string methodName, string msg, T value)
         {
-            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(string.Format("{0}: {1} - {2}", value.GetType().Name, methodName, msg), "Trace", 0, 1, DalrirenLog.TraceEventType.Critical, value.GetType().Name, null));
+            SaciLog.Logger.Write(new SaciLog.LogEntry(string.Format("{0}: {1} - {2}", value.GetType().Name, methodName, msg), "Trace", 0, 1, SaciLog.TraceEventType.Critical, value.GetType().Name, null));
         }
 
         public static void loggerVerbose(string methodName, string msg, T value)
         {
-            DalrirenLog.Logger.Write(new DalrirenLog.LogEntry(string.Format("{0}: {1} - {2}", value.GetType().Name, methodName, msg), "Trace", 4, 1, DalrirenLog.TraceEventType.Verbose, value.GetType().Name, null));
+            SaciLog.Logger.Write(new SaciLog.LogEntry(string.Format("{0}: {1} - {2}", value.GetType().Name, methodName, msg), "Trace", 4, 1, SaciLog.TraceEventType.Verbose, value.GetType().Name, null));
         }
     }
 }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using ContentManager.Common;
-using DalrirenReferences.ConfigurationServices;
+using SaciReferences.ConfigurationServices;
 using ContentManager.Entities;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -16,7 +16,7 @@ namespace ContentManager.ContentFileSystem
         private static object syncInst = new Object();
         private static object syncRoot = new Object();
 
-        private DalrirenReferences.ConfigurationServices.ConfigurationClient _config;
+        private SaciReferences.ConfigurationServices.ConfigurationClient _config;
 
         private string PREFIX_SQL = "SQL";
         private string prefixPathFSD = "";

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Runtime.Serialization;
 using System.Security.Cryptography;
 using ContentManager.Common;
@@ -7,7 +8,7 @@ using System.Timers;
 namespace ContentManager.Entities
 {
     [DataContract]
-    public class ContentDocument
+    public partial class ContentDocument
     {
         /// <summary>
         /// Nombre original del archivo
@@ -22,10 +23,29 @@ namespace ContentManager.Entities
         public string GuidDoc { get; set; }
 
         /// <summary>
-        /// Contenido del archivo en bytes
+        /// Contenido del archivo en bytes (los del Stream content)
         /// </summary>
-        [DataMember]
-        public byte[] content { get; set; }
+        [DataMember(Name = "content")]
+        public byte[] contentBytes
+        {
+            get
+            {
+                if (content == null)
+                {
+                    return null;
+                }
+                if (!(content is MemoryStream))
+                {
+                    // Se lee una sola vez y se cierra el Stream original (p. ej. el archivo del File System)
+                    var copy = new MemoryStream();
+                    content.CopyTo(copy);
+                    content.Dispose();
+                    content = copy;
+                }
+                return ((MemoryStream)content).ToArray();
+            }
+            set { content = (value == null) ? null : new MemoryStream(value); }
+        }
 
         /// <summary>
         /// MD5 calculado por el servicio

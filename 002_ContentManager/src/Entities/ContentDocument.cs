@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Runtime.Serialization;
 
 namespace ContentManager.Entities
 {
@@ -7,16 +8,18 @@ namespace ContentManager.Entities
     /// Clase que contiene la propiedades de los documentos a guardar en la BD
     /// </summary>
     [Serializable]
-    public class ContentDocument
+    public partial class ContentDocument
     {
         /// <summary>
         /// GUID del documento
         /// </summary>
+        [DataMember]
         public String guidDocument { get; set; }
 
         /// <summary>
         /// Nombre del archivo
         /// </summary>
+        [DataMember]
         public String filename { get; set; }
 
         /// <summary>
@@ -27,16 +30,19 @@ namespace ContentManager.Entities
         /// <summary>
         /// Tipo de documento
         /// </summary>
+        [DataMember]
         public String documentType { get; set; }
 
         /// <summary>
         /// Fecha del documento
         /// </summary>
+        [DataMember]
         public String documentDate { get; set; }
 
         /// <summary>
         /// Tipo de contenido
         /// </summary>
+        [DataMember]
         public String contentType { get; set; }
     }
 }

@@ -3,7 +3,7 @@ using System.Runtime.Serialization;
 namespace ContentManager.Entities
 {
     [DataContract]
-    public class DocumentSearch
+    public partial class DocumentSearch
     {
         [DataMember]
         public string GuidDoc { get; set; }

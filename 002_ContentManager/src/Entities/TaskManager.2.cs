@@ -3,7 +3,7 @@ using System.Threading.Tasks;
 
 namespace ContentManager.Entities
 {
-    public class TaskManager
+    public partial class TaskManager
     {
         public CancellationTokenSource cancellationTokenSource = new CancellationTokenSource();
         public Task task = null;

@@ -7,7 +7,7 @@ namespace ContentManager.Entities
     /// <summary>
     /// Clase que ayuda a identificar los hilos responsables del control de documentos
     /// </summary>
-    public class TaskManager
+    public partial class TaskManager
     {
         /// <summary>
         /// Token encargado de cancelar los hilos del control de documentos
