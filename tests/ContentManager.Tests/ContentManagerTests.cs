@@ -171,6 +171,7 @@ namespace ContentManagerTests
             var texts = new Dictionary<string, string>();
             var order = new List<string>();
             var random = new Random(6);
+            // rows of 1 MB written straight to the database until it reaches sizeMb, so that no move runs before the write under test
             Action<double> fill = sizeMb =>
             {
                 using (var conn = new NpgsqlConnection(connString))

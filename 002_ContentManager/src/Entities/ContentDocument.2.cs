@@ -23,7 +23,7 @@ namespace ContentManager.Entities
         public string GuidDoc { get; set; }
 
         /// <summary>
-        /// Contenido del archivo en bytes (los del Stream content)
+        /// Contenido del archivo en bytes
         /// </summary>
         [DataMember(Name = "content")]
         public byte[] contentBytes
