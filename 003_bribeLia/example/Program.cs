@@ -14,6 +14,12 @@ namespace bribeLia.RdlDesign.Example
             string command = args.Length > 0 ? args[0] : "";
             switch (command)
             {
+                case "expr":
+                    return ExprCommand.Run();
+                case "visibility":
+                    return VisibilityCommand.Run();
+                case "selector":
+                    return SelectorCommand.Run();
                 default:
                     Console.WriteLine("Usage: RdlDesign.Example.exe <command> [arguments]");
                     return 1;
