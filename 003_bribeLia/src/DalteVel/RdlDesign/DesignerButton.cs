@@ -2,10 +2,10 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;
-using DalteVel.RDL;
+using bribeLia.RDL;
 
 
-namespace DalteVel.RdlDesign
+namespace bribeLia.RdlDesign
 {
     internal class DesignerButton : Button 
     {

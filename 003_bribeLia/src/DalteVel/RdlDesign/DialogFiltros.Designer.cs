@@ -1,4 +1,4 @@
-namespace DalteVel.RdlDesign
+namespace bribeLia.RdlDesign
 {
     partial class DialogFiltros
     {

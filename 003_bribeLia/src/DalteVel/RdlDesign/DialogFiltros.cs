@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using DalteVel.RDL;
+using bribeLia.RDL;
 
-namespace DalteVel.RdlDesign
+namespace bribeLia.RdlDesign
 {
     public partial class DialogFiltros : Form
     {

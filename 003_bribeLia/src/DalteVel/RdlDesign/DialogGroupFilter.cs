@@ -7,10 +7,10 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO.IsolatedStorage;
-using DalteVel.RDL;
+using bribeLia.RDL;
 using System.Xml.Schema;
 
-namespace DalteVel.RdlDesign
+namespace bribeLia.RdlDesign
 {
 	public class DialogGroupFilter : System.Windows.Forms.Form
 	{

@@ -1,4 +1,4 @@
-namespace DalteVel.RdlDesign {
+namespace bribeLia.RdlDesign {
     partial class wzdFiltros {
         /// <summary> 
         /// Variable del diseñador requerida.

@@ -3,10 +3,10 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using DalteVel.RDL;
-using DalteVel.RdlViewer;
+using bribeLia.RDL;
+using bribeLia.RdlViewer;
 
-namespace DalteVel.RdlDesign
+namespace bribeLia.RdlDesign
 {
     public partial class wzdFiltros : UserControl
     {
@@ -225,7 +225,7 @@ namespace DalteVel.RdlDesign
             dgFiltros.Refresh();
 
             //Se agregan ahora a la sección de filtros..
-            DalteVel.RDL.strucFiltros sFiltro = new DalteVel.RDL.strucFiltros();
+            bribeLia.RDL.strucFiltros sFiltro = new bribeLia.RDL.strucFiltros();
             sFiltro.conector = nRow[0].ToString();
             sFiltro.stCampo = ((itemsGrid)this.cmbCampos.SelectedItem).campo;
             sFiltro.tabla = ((itemsGrid)this.cmbCampos.SelectedItem).tabla.name;
@@ -302,7 +302,7 @@ namespace DalteVel.RdlDesign
             if (e.ColumnIndex == 2){ 
                 // Reads from the dictionary's first group, which is the same object as grpFiltro
                 // only when saved filters existed. Otherwise this index fails.
-                DalteVel.RDL.strucFiltros sFiltro = _ciDic.lstGrpFiltros[0].Filtros[e.RowIndex];
+                bribeLia.RDL.strucFiltros sFiltro = _ciDic.lstGrpFiltros[0].Filtros[e.RowIndex];
                 // Cell values are never null here because every row gets a Filtro value when it is
                 // added.
                 sFiltro.ValorStr = DialogGroupFilter.ArmaValor(dgFiltros.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString(), sFiltro); 
