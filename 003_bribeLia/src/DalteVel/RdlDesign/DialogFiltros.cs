@@ -46,6 +46,7 @@ namespace bribeLia.RdlDesign
             this.Text += itmGrd.ToString();
 
             stFlt = stFilter;
+            tipoFiltro = FilterType;
 
             string NombreTabla = itmGrd.tabla.name;
             string NombreCampo = itmGrd.campo.name;
@@ -66,7 +67,6 @@ namespace bribeLia.RdlDesign
                     rbValor.Checked = true;
                 }
             }
-            tipoFiltro = FilterType;
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
@@ -76,6 +76,9 @@ namespace bribeLia.RdlDesign
 
         private void DialogFiltros_Load(object sender, EventArgs e)
         {
+            // Radio buttons checked in the constructor run this before there is an owner; the
+            // Load of the shown dialog does the work.
+            if (this.Owner == null) return;
             if (esPrimeraVez)
             {
                 // Assumes the owner is always a DialogGroupFilter; any other owner throws an
@@ -123,12 +126,13 @@ namespace bribeLia.RdlDesign
                         case 13:
                             this.Height = 211;
                             // Stored values are copied only while nothing has been edited, so
-                            // re-entering Load does not overwrite user input; Valor needs two
-                            // entries here or the index throws.
+                            // re-entering Load does not overwrite user input; Valor[0] holds the
+                            // pair as Aceptar writes it, e.g. "'a' And 'z'".
                             if (!esParam && !hayCambios)
                             {
-                                txtVal1.Text = this.stFlt.Valor[0];
-                                txtVal2.Text = this.stFlt.Valor[1];
+                                string[] entre = this.stFlt.Valor[0].Replace("'", "").Split(new string[] { " And " }, StringSplitOptions.None);
+                                txtVal1.Text = entre[0];
+                                txtVal2.Text = entre[1];
                                 this.btnAceptar.Enabled = false;
                             }
                             break;
@@ -287,10 +291,11 @@ namespace bribeLia.RdlDesign
        
             if (rbtParam.Checked)
             { 
-                // New-parameter mode: any fixed values are dropped and fresh parameters are
-                // appended after the ones already in Parametros.
+                // New-parameter mode: any fixed values are dropped and fresh parameters replace
+                // the ones in Parametros.
                 stFlt.Tipo = 'P';
                 if (stFlt.Valor.Count != 0) stFlt.Valor.Clear();
+                if (stFlt.Parametros.Count != 0) stFlt.Parametros.Clear();
                 switch (this.tipoFiltro)
                 {
                 case 12:
@@ -330,6 +335,7 @@ namespace bribeLia.RdlDesign
             {
                 stFlt.Tipo = 'E';
                 if (stFlt.Valor.Count != 0) stFlt.Valor.Clear();
+                if (stFlt.Parametros.Count != 0) stFlt.Parametros.Clear();
 
                 switch (tipoFiltro)
                 {
@@ -354,15 +360,15 @@ namespace bribeLia.RdlDesign
             if (rbValor.Checked)
             {
                 stFlt.Tipo = 'V';
-                // Fixed-value mode removes all parameters; values are appended to whatever Valor
-                // already holds.
+                // Fixed-value mode removes all parameters and the old values.
                 if (stFlt.Parametros.Count != 0) stFlt.Parametros.Clear();
+                if (stFlt.Valor.Count != 0) stFlt.Valor.Clear();
 
                 switch (this.tipoFiltro)
                 {
-                    case 12:
-                    case 13:
-                        // For types 12 and 13 the values come from the list box, one Valor entry
+                    case 14:
+                    case 15:
+                        // For types 14 and 15 the values come from the list box, one Valor entry
                         // per item.
                         foreach (string itxValor in lbxValores.Items)
                         {
@@ -371,9 +377,9 @@ namespace bribeLia.RdlDesign
                         break;
 
 
-                    case 14:
-                    case 15:
-                        // Types 14 and 15 store a single range string; text fields are quoted and
+                    case 12:
+                    case 13:
+                        // Types 12 and 13 store a single range string; text fields are quoted and
                         // numeric ones are not, e.g. 5 and 9 give "5 And 9", while a and z give
                         // "'a' And 'z'".
                         string qpo = "'";
