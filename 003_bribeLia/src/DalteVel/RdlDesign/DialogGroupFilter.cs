@@ -98,7 +98,7 @@ namespace bribeLia.RdlDesign
         public static string ArmaValor(string ValSel, strucFiltros stFiltro)
         {
             string valor = null;
-            if(stFiltro.Tipo == 'P'){
+            if(stFiltro.Tipo == 'P' || stFiltro.Tipo == 'E'){
                 switch(ValSel)
                 {
                     case "Es igual a":
@@ -359,30 +359,9 @@ namespace bribeLia.RdlDesign
             {
                 valor = "Es menor o igual que";
             }
-            else if (stFiltro.ValorStr.Contains(" Like "))
+            else if (stFiltro.ValorStr.Contains(" Not Like '%"))
             {
-                valor = "Comienza por";
-            }
-            else if (stFiltro.ValorStr.Contains(" Not Like "))
-            {
-                valor = "No comienza por";
-            }
-            else if (stFiltro.ValorStr.Contains(" Like '%"))
-            {
-                if (stFiltro.ValorStr == " Like '%'@" + stFiltro.Parametros[0].Name + "'%' " ||
-                    stFiltro.ValorStr == " Like '%" + stFiltro.Valor[0] + "%' ")
-                {
-                    valor = "Contiene";
-                }
-                else
-                {
-                    valor = "Termina con";
-                }
-            }
-            else if (stFiltro.ValorStr.Contains(" Not Like '%'@"))
-            {
-                if (stFiltro.ValorStr == " Not Like '%'@" + stFiltro.Parametros[0].Name + "'%' " ||
-                    stFiltro.ValorStr == " Not Like '%" + stFiltro.Valor[0] + "%' ")
+                if (stFiltro.ValorStr.EndsWith("%' "))
                 {                    
                     valor = "No contiene";
                 }
@@ -391,21 +370,40 @@ namespace bribeLia.RdlDesign
                     valor = "No termina con";
                 }
             }
-            else if (stFiltro.ValorStr.Contains(" In "))
+            else if (stFiltro.ValorStr.Contains(" Like '%"))
             {
-                valor = "Está en el rango";
+                if (stFiltro.ValorStr.EndsWith("%' "))
+                {
+                    valor = "Contiene";
+                }
+                else
+                {
+                    valor = "Termina con";
+                }
+            }
+            else if (stFiltro.ValorStr.Contains(" Not Like "))
+            {
+                valor = "No comienza por";
+            }
+            else if (stFiltro.ValorStr.Contains(" Like "))
+            {
+                valor = "Comienza por";
             }
             else if (stFiltro.ValorStr.Contains(" Not In "))
             {
                 valor = "No está en el rango";
             }
-            else if (stFiltro.ValorStr.Contains(" Between "))
+            else if (stFiltro.ValorStr.Contains(" In "))
             {
-                valor = "Se encuentra entre";
+                valor = "Está en el rango";
             }
             else if (stFiltro.ValorStr.Contains(" Not Between "))
             {
                 valor = "No se encuentra entre";
+            }
+            else if (stFiltro.ValorStr.Contains(" Between "))
+            {
+                valor = "Se encuentra entre";
             }
             return valor;
         }
@@ -748,7 +746,7 @@ namespace bribeLia.RdlDesign
             {
                 dgFiltros.Rows[0].Cells[0].Value = "";
             }
-            if (e.ColumnIndex == 2)
+            if (e.ColumnIndex == 2 || e.ColumnIndex == 0)
             {
                 int cmbValue = -1;
                 if (this.GridVals[e.RowIndex].indexGrid == e.RowIndex)
@@ -761,12 +759,13 @@ namespace bribeLia.RdlDesign
                     {
                         if (valGrid.indexGrid == e.RowIndex)
                         {
-                            cmbValue = valGrid.indexGrid;
+                            cmbValue = this.GridVals.IndexOf(valGrid);
                             break;
                         }
                     }
                 }
                 valoresGrid vGrid = GridVals[cmbValue];
+                vGrid.stFiltros.conector = dgFiltros.Rows[e.RowIndex].Cells[0].Value.ToString();
                 vGrid.stFiltros.ValorStr = ArmaValor(dgFiltros.Rows[e.RowIndex].Cells[2].Value.ToString(), vGrid.stFiltros);
                 GridVals[cmbValue] = vGrid;
             }

@@ -87,8 +87,7 @@ namespace bribeLia.RdlDesign
 
         /// <summary>
         /// Maps a stored ValorStr back to its comparison label by the first operator substring
-        /// found, so the order of the checks decides the result. For example, " &gt;= " also
-        /// contains no " &gt; ", but " Not Like " contains " Like ", so it reads as "Comienza por".
+        /// found, so the order of the checks decides the result: negated forms are tested first.
         /// Returns null when nothing matches.
         /// </summary>
         private string desarmaValor(strucFiltros stFiltro)
@@ -119,30 +118,9 @@ namespace bribeLia.RdlDesign
             {
                 valor = "Es menor o igual que";
             }
-            else if (stFiltro.ValorStr.Contains(" Like "))
+            else if (stFiltro.ValorStr.Contains(" Not Like '%"))
             {
-                valor = "Comienza por";
-            }
-            else if (stFiltro.ValorStr.Contains(" Not Like "))
-            {
-                valor = "No comienza por";
-            }
-            else if (stFiltro.ValorStr.Contains(" Like '%"))
-            {
-                // Reads Parametros[0] and Valor[0], so the filter must have at least one of each
-                // when this branch is reached.
-                if (stFiltro.ValorStr == (" Like '%'@" + stFiltro.Parametros[0].Name + "'%' ") || stFiltro.ValorStr == (" Like '%" + stFiltro.Valor[0] + "%' "))
-                {
-                    valor = "Contiene"; 
-                }
-                else
-                {
-                    valor = "Termina con";
-                }
-            }
-            else if (stFiltro.ValorStr.Contains(" Not Like '%'@"))
-            {
-                if (stFiltro.ValorStr == (" Not Like '%'@" + stFiltro.Parametros[0].Name + "'%' ") || stFiltro.ValorStr == (" Not Like '%" + stFiltro.Valor[0] + "%' "))
+                if (stFiltro.ValorStr.EndsWith("%' "))
                 {
                     valor = "No contiene";
                 }
@@ -151,22 +129,41 @@ namespace bribeLia.RdlDesign
                     valor = "No termina con";
                 }
             }
-            else if (stFiltro.ValorStr.Contains(" In "))
+            else if (stFiltro.ValorStr.Contains(" Like '%"))
             {
-                // These two labels are not among the column's items.
-                valor = "Está en el rango";
+                if (stFiltro.ValorStr.EndsWith("%' "))
+                {
+                    valor = "Contiene"; 
+                }
+                else
+                {
+                    valor = "Termina con";
+                }
+            }
+            else if (stFiltro.ValorStr.Contains(" Not Like "))
+            {
+                valor = "No comienza por";
+            }
+            else if (stFiltro.ValorStr.Contains(" Like "))
+            {
+                valor = "Comienza por";
             }
             else if (stFiltro.ValorStr.Contains(" Not In "))
             {
+                // These two labels are not among the column's items.
                 valor = "No está en el rango";
             }
-            else if (stFiltro.ValorStr.Contains(" Between "))
+            else if (stFiltro.ValorStr.Contains(" In "))
             {
-                valor = "Se encuentra entre";
+                valor = "Está en el rango";
             }
             else if (stFiltro.ValorStr.Contains(" Not Between "))
             {
                 valor = "No se encuentra entre";
+            }
+            else if (stFiltro.ValorStr.Contains(" Between "))
+            {
+                valor = "Se encuentra entre";
             }
             return valor;
         }
@@ -298,11 +295,11 @@ namespace bribeLia.RdlDesign
         /// <param name="e"></param>
         private void dgFiltros_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.ColumnIndex == 0)
+                this.grpFiltro.Filtros[e.RowIndex].conector = dgFiltros.Rows[e.RowIndex].Cells[0].Value.ToString();
             //Cambia el ValueStr en el grpFilter
             if (e.ColumnIndex == 2){ 
-                // Reads from the dictionary's first group, which is the same object as grpFiltro
-                // only when saved filters existed. Otherwise this index fails.
-                bribeLia.RDL.strucFiltros sFiltro = _ciDic.lstGrpFiltros[0].Filtros[e.RowIndex];
+                bribeLia.RDL.strucFiltros sFiltro = this.grpFiltro.Filtros[e.RowIndex];
                 // Cell values are never null here because every row gets a Filtro value when it is
                 // added.
                 sFiltro.ValorStr = DialogGroupFilter.ArmaValor(dgFiltros.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString(), sFiltro); 
