@@ -14,6 +14,10 @@ namespace bribeLia.RdlDesign.Example
             string command = args.Length > 0 ? args[0] : "";
             switch (command)
             {
+                case "groupfilter":
+                    return FilterCommands.GroupFilter();
+                case "wizard":
+                    return FilterCommands.Wizard();
                 default:
                     Console.WriteLine("Usage: RdlDesign.Example.exe <command> [arguments]");
                     return 1;
