@@ -835,6 +835,11 @@ namespace bribeLia.RdlDesign
                     }
                 }
             }
+            // The rows below move up one place.
+            foreach (valoresGrid valGd in this.GridVals)
+            {
+                if (valGd.indexGrid > e.Row.Index) valGd.indexGrid--;
+            }
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
