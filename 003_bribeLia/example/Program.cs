@@ -20,6 +20,10 @@ namespace bribeLia.RdlDesign.Example
                     return VisibilityCommand.Run();
                 case "selector":
                     return SelectorCommand.Run();
+                case "groupfilter":
+                    return FilterCommands.GroupFilter();
+                case "wizard":
+                    return FilterCommands.Wizard();
                 default:
                     Console.WriteLine("Usage: RdlDesign.Example.exe <command> [arguments]");
                     return 1;
