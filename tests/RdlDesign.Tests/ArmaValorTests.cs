@@ -9,7 +9,7 @@ using static RdlDesign.Tests.FilterDialogsTests;
 namespace RdlDesign.Tests
 {
     /// <summary>The SQL fragment of each comparison, and the comparison read back from it.</summary>
-    [Collection("WinForms")]
+    [Collection("Dialogs")]
     public class ArmaValorTests
     {
         // The comparisons in the order of the grids' list.

@@ -11,7 +11,7 @@ using Xunit;
 namespace RdlDesign.Tests
 {
     /// <summary>The filter dialogs driven as the user drives them, read back as the designer reads them.</summary>
-    [Collection("WinForms")]
+    [Collection("Dialogs")]
     public class FilterDialogsTests
     {
         internal static BriteVexDiccionario Diccionario()
