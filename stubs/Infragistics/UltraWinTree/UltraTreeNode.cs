@@ -1,5 +1,6 @@
 // Stand-in for the Infragistics WinForms controls (commercial, not to be had here): the tree's
-// node, its child collection (keys, ascending sort through Override) and its left images.
+// node, its child collection (keys, ascending sort through Override) and its left images; its
+// cells (see UltraTreeColumns.cs), and whether it can be edited.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -18,6 +19,10 @@ namespace Infragistics.Win.UltraWinTree
 
         internal event EventHandler Changed;
 
+        public DefaultableBoolean ShowColumns { get; set; }
+
+        public CellClickAction CellClickAction { get; set; }
+
         public SortType Sort
         {
             get { return sort; }
@@ -32,12 +37,69 @@ namespace Infragistics.Win.UltraWinTree
 
     public class UltraTreeNode : TreeNode
     {
+        private bool enabled = true;
+
         public UltraTreeNode(string key, string text)
             : base(text)
         {
             Name = key;
             Nodes = new TreeNodesCollection(base.Nodes);
             LeftImages = new ImagesCollection(this);
+            Override = new Override();
+            Cells = new UltraTreeNodeCellsCollection(this);
+        }
+
+        public Override Override { get; private set; }
+
+        public UltraTreeNodeCellsCollection Cells { get; private set; }
+
+        /// <summary>A disabled node is drawn grey and its cells are not edited.</summary>
+        public bool Enabled
+        {
+            get { return enabled; }
+            set
+            {
+                enabled = value;
+                if (TreeView != null)
+                    TreeView.Invalidate();
+            }
+        }
+
+        public bool Selected
+        {
+            get { return IsSelected; }
+            set
+            {
+                if (value && TreeView != null)
+                    TreeView.SelectedNode = this;
+            }
+        }
+
+        public bool IsInView
+        {
+            get { return IsVisible; }
+        }
+
+        public void BringIntoView()
+        {
+            EnsureVisible();
+        }
+
+        public void BringCellIntoView(UltraTreeNodeColumn column)
+        {
+            EnsureVisible();
+        }
+
+        public void SetCellValue(UltraTreeNodeColumn column, object value)
+        {
+            Cells[column].Value = value;
+            if (TreeView != null)
+                TreeView.Invalidate();
+        }
+
+        public string GetCellText(UltraTreeNodeColumn column)
+        {
+            return Convert.ToString(Cells[column].Value);
         }
 
         public string Key
@@ -115,6 +177,14 @@ namespace Infragistics.Win.UltraWinTree
         {
             nodes.Add(node);
             Placed(node);
+        }
+
+        /// <summary>Adds a node with no key and no text.</summary>
+        public UltraTreeNode Add()
+        {
+            UltraTreeNode node = new UltraTreeNode(null, "");
+            Add(node);
+            return node;
         }
 
         /// <summary>Adds a node whose key and text are both the given key.</summary>

@@ -27,6 +27,12 @@ namespace Infragistics.Win
         public GradientStyle BackGradientStyle { get { return backGradientStyle; } set { backGradientStyle = value; OnChanged(); } }
         public Color ForeColor { get { return foreColor; } set { foreColor = value; OnChanged(); } }
         public object Image { get { return image; } set { image = value; OnChanged(); } }
+        public HAlign ImageHAlign { get; set; }
+        public VAlign ImageVAlign { get; set; }
+        public Color BorderColor { get; set; }
+        public GradientAlignment BackGradientAlignment { get; set; }
+        public TextTrimming TextTrimming { get; set; }
+        public string TextHAlignAsString { get; set; }
         public FontData FontData { get; private set; }
 
         private void OnChanged()
