@@ -1,9 +1,12 @@
 // Stand-in for the report designer program (not part of this code base): its drawing surface's
 // view of the loaded report, as the dialogs read it. It works on the RDL XmlDocument: data sets,
-// their fields, report parameters, report item names, and the designer's current selection.
+// their fields, report parameters, report item names, and the designer's current selection; and
+// the host's callbacks into the DWH repository, which the host program sets.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
+using bribeLia.RDL;
 
 namespace bribeLia.RdlDesign
 {
@@ -23,6 +26,19 @@ namespace bribeLia.RdlDesign
         public bool EnableIntelliSense { get; set; }
 
         public ReportNames ReportNames { get; private set; }
+
+        /// <summary>Host callback: the RDL text of the report with that id.</summary>
+        public Func<string, string> getTemplate { get; set; }
+
+        /// <summary>
+        /// Host callback: (object id, ActionObjectSchema, bool) gives the object's attribute tree, a
+        /// SchemaFilterTree. Those types belong to the dialogs' library, which references this one,
+        /// so the callback is bound at run time.
+        /// </summary>
+        public dynamic getSchemaTree { get; set; }
+
+        /// <summary>Host callback: the queries of the EOD template with that id and their parameters.</summary>
+        public Func<int, IEnumerable<RdlQueryInfo>> LoadEodTemplateQueries { get; set; }
 
         /// <summary>The selected report items; empty when the report itself is selected.</summary>
         public List<XmlNode> SelectedList { get; private set; }

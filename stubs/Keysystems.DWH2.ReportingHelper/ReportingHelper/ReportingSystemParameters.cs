@@ -6,5 +6,8 @@ namespace Keysystems.DWH2.ReportingHelper
     {
         /// <summary>The value of the "all values" item of a report parameter.</summary>
         public const string AllReportParameterItem = "<AllReportParameterItem>";
+
+        /// <summary>Joins a query's short name and a parameter's name into one parameter name.</summary>
+        public const string ReportParametersSeparator = "|";
     }
 }
