@@ -30,5 +30,25 @@ namespace bribeLia.RdlDesign.Properties
         {
             get { return (Bitmap)ResourceManager.GetObject("arrow_down"); }
         }
+
+        internal static Bitmap treeexpand
+        {
+            get { return (Bitmap)ResourceManager.GetObject("treeexpand"); }
+        }
+
+        internal static Bitmap treecollapse
+        {
+            get { return (Bitmap)ResourceManager.GetObject("treecollapse"); }
+        }
+
+        internal static Bitmap search
+        {
+            get { return (Bitmap)ResourceManager.GetObject("search"); }
+        }
+
+        internal static Bitmap search_next
+        {
+            get { return (Bitmap)ResourceManager.GetObject("search_next"); }
+        }
     }
 }

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using bribeLia.RDL;
-using Allabex.DWH2.ReportingHelper;
+using Keysystems.DWH2.ReportingHelper;
 using System.Windows.Forms;
 
 namespace bribeLia.RdlDesign.ReportAction

@@ -5,9 +5,8 @@ using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
-using Infragistics.Win.UltraWinGrid;
-using Allabex.DWH2.ReportingHelper;
-using Allabex.DWH2.ReportingHelperWin;
+using Keysystems.DWH2.ReportingHelper;
+using Keysystems.DWH2.ReportingHelperWin;
 using bribeLia.RdlDesign.ReportAction.ActionObject;
 using bribeLia.RdlDesign.ReportAction.Common.SchemaFilter;
 using bribeLia.RDL;
@@ -60,7 +59,7 @@ namespace bribeLia.RdlDesign.ReportAction.ActionControl
             // was set before this call.
             if (actionObject == null)
             {
-                actionObject = new OpenDocumentActionObject();
+                actionObject = new OpenDictionaryItemsListActionObject();
             }
             if(actionObject.Parameters==null)
             {
@@ -228,7 +227,7 @@ namespace bribeLia.RdlDesign.ReportAction.ActionControl
             DsName = _dsName;
             if (actionObject == null)
             {
-                actionObject = new OpenDocumentActionObject();
+                actionObject = new OpenDocumentItemsListActionObject();
             }
 
             if (actionObject.Parameters == null)
@@ -372,6 +371,8 @@ namespace bribeLia.RdlDesign.ReportAction.ActionControl
         private UltraLabel ultraLabel3;
         private SchemaFilterControl schemaDocument;
         private TableLayoutPanel tableLayoutPanel1;
+        // The schema the filter tree is loaded with; the dictionary-item controls set Dictionary.
+        protected ActionObjectSchema schema = ActionObjectSchema.Document;
 
         /// <summary>
         /// Объект действия
@@ -419,7 +420,7 @@ namespace bribeLia.RdlDesign.ReportAction.ActionControl
 
             // The filter tree is built for the stored ObjectId. It is passed to the schema control
             // together with the existing parameters, so saved filters are shown again.
-            SchemaFilterTree filterObjects = dxDraw.getSchemaTree.Invoke(actionObject.ObjectId, ActionObjectSchema.Document, true);
+            SchemaFilterTree filterObjects = dxDraw.getSchemaTree.Invoke(actionObject.ObjectId, schema, true);
             schemaDocument.Initialize(dxDraw, DsName, actionObject.Parameters, filterObjects, false, false);
 
             uteObject.Text = actionObject.ObjectName;
@@ -443,7 +444,7 @@ namespace bribeLia.RdlDesign.ReportAction.ActionControl
 
             // After a new document is chosen, the filter tree is reloaded for its id, and the
             // current parameter list is handed to the schema control again.
-            SchemaFilterTree filterObjects = dxDraw.getSchemaTree.Invoke(actionObject.ObjectId, ActionObjectSchema.Document, true);
+            SchemaFilterTree filterObjects = dxDraw.getSchemaTree.Invoke(actionObject.ObjectId, schema, true);
             schemaDocument.Initialize(dxDraw, DsName, actionObject.Parameters, filterObjects, false, false);
         }
 

@@ -2,8 +2,8 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using bribeLia.RdlDesign.ReportAction.ActionObject;
-using Allabex.DWH2.ReportingHelper;
-using Allabex.DWH2.ReportingHelperWin;
+using Keysystems.DWH2.ReportingHelper;
+using Keysystems.DWH2.ReportingHelperWin;
 
 namespace bribeLia.RdlDesign.ReportAction.ActionControl
 {

@@ -3,8 +3,8 @@ namespace bribeLia.RdlDesign.ReportAction.ActionControl {
     using System.Linq;
     using Infragistics.Win.UltraWinEditors;
     using bribeLia.RDL;
-    using Allabex.DWH2.ReportingHelper;
-    using ReportingHelperWin = Allabex.DWH2.ReportingHelperWin;
+    using Keysystems.DWH2.ReportingHelper;
+    using ReportingHelperWin = Keysystems.DWH2.ReportingHelperWin;
     using System.Windows.Forms;
     using ActionObject;
 
