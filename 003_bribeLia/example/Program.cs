@@ -24,6 +24,8 @@ namespace bribeLia.RdlDesign.Example
                     return FilterCommands.GroupFilter();
                 case "wizard":
                     return FilterCommands.Wizard();
+                case "action":
+                    return ActionCommand.Run(args);
                 default:
                     Console.WriteLine("Usage: RdlDesign.Example.exe <command> [arguments]");
                     return 1;
