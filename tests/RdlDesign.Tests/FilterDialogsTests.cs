@@ -53,7 +53,7 @@ namespace RdlDesign.Tests
         }
 
         // Runs act on the dialog of type T once the modal dialog opened next is shown.
-        static void WhenShown<T>(Action<T> act) where T : Form
+        internal static void WhenShown<T>(Action<T> act) where T : Form
         {
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += delegate
