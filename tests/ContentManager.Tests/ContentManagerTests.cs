@@ -171,13 +171,13 @@ namespace ContentManagerTests
             var texts = new Dictionary<string, string>();
             var order = new List<string>();
             var random = new Random(6);
-            // rows of 1 MB written straight to the database until it reaches sizeMb, so that no move runs before the write under test
+            // rows of 1 MB written straight to the database until its contents reach sizeMb, so that no move runs before the write under test
             Action<double> fill = sizeMb =>
             {
                 using (var conn = new NpgsqlConnection(connString))
                 {
                     conn.Open();
-                    while (SQLProvider.Instance.getSpaceUsed(connString).databaseSize < sizeMb)
+                    while (SQLProvider.Instance.getSpaceUsed(connString).dataSize < sizeMb)
                     {
                         var bytes = new byte[786432];
                         random.NextBytes(bytes);
@@ -201,19 +201,25 @@ namespace ContentManagerTests
             }
             TaskManager tasks = TaskDictionary.getTaskManager(MoveCompany);
 
-            // 14 MB: the synchronous move frees what the incoming document needs, the oldest document first
-            fill(14);
+            // 8.5 MB: the synchronous move frees what the incoming document needs, the oldest document first
+            fill(8.5);
             Assert.True(client.writeContentDoc(MoveCompany, NewGuid(), "", Text("<small/>"), "CFDI", ""));
             Assert.Equal(order.Take(1), moved());
             Assert.Null(tasks.taskDocument);
 
-            // 16 MB: the worker starts too, and frees twice backupSpace (4 MB), the oldest documents first
-            fill(16);
+            // 14.5 MB: the worker starts too, and frees twice backupSpace (8 MB), the oldest documents first
+            fill(14.5);
             Assert.True(client.writeContentDoc(MoveCompany, NewGuid(), "", Text("<small/>"), "CFDI", ""));
             Assert.True(tasks.taskDocument.Wait(TimeSpan.FromMinutes(1)));
             List<string> movedNow = moved();
-            Assert.InRange(movedNow.Count, 6, order.Count - 1);
+            Assert.InRange(movedNow.Count, 9, order.Count - 1);
             Assert.Equal(order.Take(movedNow.Count), movedNow);
+
+            // the free space is back: the next small document stays in the database and nothing more moves
+            string last = NewGuid();
+            Assert.True(client.writeContentDoc(MoveCompany, last, "", Text("<small/>"), "CFDI", ""));
+            Assert.Equal(movedNow, moved());
+            Assert.Equal("<small/>", Row(last, DBDocumentType.DOCUMENT, MoveCompany).content);
 
             // moved by the synchronous move and by the worker, both read back from the file tree
             var search = new List<DocumentSearch> { Search(order[0], DBDocumentType.DOCUMENT), Search(movedNow.Last(), DBDocumentType.DOCUMENT) };

@@ -103,7 +103,8 @@ namespace ContentManager.Database
 
         /// <summary>
         /// Method who return the space of the database in MB. The data size is the stored size of the contents,
-        /// which drops as soon as a content is moved (the size of the database files does not)
+        /// which drops as soon as a content is moved (the size of the database files does not), so the free
+        /// space is MaxSizeDB less the data size
         /// </summary>
         public DBDetails getSpaceUsed(string connString)
         {
@@ -117,7 +118,7 @@ namespace ContentManager.Database
                     reader.Read();
                     double databaseSize = reader.GetDouble(0);
                     double dataSize = reader.GetDouble(1);
-                    return new DBDetails { databaseSize = databaseSize, dataSize = dataSize, usedSpaceMb = dataSize, freeSpaceMb = maxSizeDB - databaseSize };
+                    return new DBDetails { databaseSize = databaseSize, dataSize = dataSize, usedSpaceMb = dataSize, freeSpaceMb = maxSizeDB - dataSize };
                 }
             }
         }
@@ -132,13 +133,14 @@ namespace ContentManager.Database
         }
 
         /// <summary>
-        /// Method who return the free space in MB of the database, and the used space
+        /// Method who return the free space in MB of the database (max size less the stored size of the contents),
+        /// and the used space
         /// </summary>
         public double getFreeSpaceInDB(string connString, int maxSizeDB, int maxSizeLogDB, out double usedSpace)
         {
             DBDetails details = getSpaceUsed(connString);
             usedSpace = details.usedSpaceMb;
-            return maxSizeDB - details.databaseSize;
+            return maxSizeDB - details.dataSize;
         }
 
         private List<DocContent> query(string connString, string sql, params object[] parameters)
