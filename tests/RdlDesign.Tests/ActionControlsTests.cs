@@ -85,7 +85,7 @@ namespace RdlDesign.Tests
         }
 
         // Answers the message box the next question shows.
-        static void Answer(DialogResult answer)
+        internal static void Answer(DialogResult answer)
         {
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += delegate
@@ -136,6 +136,19 @@ namespace RdlDesign.Tests
         public void RunEodTemplateRestoresItsValuesAndSavesTheFlagsAndTheFilledOnes()
         {
             DesignXmlDraw draw = Host();
+            // A list stored before "Запрашивать путь" existed: its flag and values stay in their places.
+            List<DrillParameter> older = new List<DrillParameter> { new DrillParameter("Не показывать протокол", "True", "false", "false"),
+                new DrillParameter("revenue|Year", "True", "false", "false") };
+            BaseActionControl olderControl = ActionFactory.ResolveActionControl("RunEODTemplate;501;Сведения", older, draw, "Sales");
+            using (Show(olderControl))
+            {
+                Assert.Equal(new object[] { "True", "" }, Field<DataSet>(olderControl, "dsParameters").Tables[0].Rows.Cast<DataRow>().Select(r => r["value"]));
+                Assert.True(Ctl<UltraCheckEditor>(olderControl, "uceNotShowProtocol").Checked);
+                Assert.False(Ctl<UltraCheckEditor>(olderControl, "uceAskPath").Checked);
+                Assert.Equal(new[] { "Не показывать протокол=True false false", "Запрашивать путь=False false false", "revenue|Year=True false false" },
+                    Saved(olderControl.ActionObject.Parameters));
+            }
+
             List<DrillParameter> saved = new List<DrillParameter> { new DrillParameter("Не показывать протокол", "True", "false", "false"),
                 new DrillParameter("Запрашивать путь", "False", "false", "false"), new DrillParameter("revenue|Year", "2024", "false", "false") };
             BaseActionControl control = ActionFactory.ResolveActionControl("RunEODTemplate;501;Сведения", saved, draw, "Sales");

@@ -84,6 +84,20 @@ namespace RdlDesign.Tests
             using (DialogDatabase host = new DialogDatabase())
             {
                 host.Show();
+                // "Guardar" without rows warns, and the dialog stays open
+                bool closing = false, closedByGuardar = true;
+                WhenShown<DialogGroupFilter>(d =>
+                {
+                    d.FormClosing += delegate { closing = true; };
+                    Ctl<ComboBox>(d, "cmbGrupos").Text = "Vacío";
+                    Ctl<Button>(d, "btnAceptar").PerformClick();
+                    ActionControlsTests.Answer(DialogResult.OK);
+                    Ctl<Button>(d, "btnOK").PerformClick();
+                    closedByGuardar = closing;
+                });
+                new DialogGroupFilter(dic, groups).ShowDialog(host);
+                Assert.False(closedByGuardar);
+
                 DialogGroupFilter dlg = NewGroup(host, dic, groups, "Mayores");
                 DataGridView grid = Ctl<DataGridView>(dlg, "dgFiltros");
                 AddField(dlg, 2);
@@ -124,6 +138,7 @@ namespace RdlDesign.Tests
                 DataGridView grid = Ctl<DataGridView>(dlg, "dgFiltros");
                 AddField(dlg, 1);
                 Edit(grid, 0, 2, "Se encuentra entre");
+                Assert.Equal(new[] { "edad_Desde", "edad_Hasta" }, dlg.LParamsGral.Select(p => p.Name));
                 DataGridViewCellEventArgs dots = new DataGridViewCellEventArgs(3, 0);
 
                 object[] offered = null;
@@ -137,6 +152,7 @@ namespace RdlDesign.Tests
                 });
                 Raise(grid, "OnCellClick", dots);
                 Assert.Contains(host.lbParameters.Items[0], offered);
+                Assert.Empty(dlg.LParamsGral);
                 Ctl<Button>(dlg, "btnOK").PerformClick();
                 strucFiltros row = dlg.grpFiltro.Filtros[0];
                 Assert.Equal(" Between 18 And 65", row.ValorStr);
@@ -161,6 +177,7 @@ namespace RdlDesign.Tests
                 Assert.Equal(" Between @edad_Desde And @edad_Hasta", row.ValorStr);
                 Assert.Equal(new[] { "edad_Desde", "edad_Hasta" }, row.Parametros.Select(p => p.Name));
                 Assert.Empty(row.Valor);
+                Assert.Equal(row.Parametros, dlg.LParamsGral);
 
                 DialogFiltros cancelled = null;
                 WhenShown<DialogFiltros>(f => { cancelled = f; Ctl<Button>(f, "btnCancel").PerformClick(); });
@@ -196,6 +213,13 @@ namespace RdlDesign.Tests
                 Assert.Equal(" < @facturas_importe", row.ValorStr);
                 Assert.Equal("O", row.conector);
                 Assert.Equal("Facturas.Importe", wzd.LParamsGral.Last().Prompt);
+
+                // the between comparison brings its pair of parameters, in place of the row's one
+                campos.SelectedIndex = 1;
+                Ctl<Button>(wzd, "btnAdd").PerformClick();
+                Edit(grid, 1, 2, "Se encuentra entre");
+                Assert.Equal(" Between @edad_Desde And @edad_Hasta", wzd.Filtro.Filtros[1].ValorStr);
+                Assert.Equal(new[] { "facturas_importe", "edad_Desde", "edad_Hasta" }, wzd.LParamsGral.Select(p => p.Name));
             }
         }
 

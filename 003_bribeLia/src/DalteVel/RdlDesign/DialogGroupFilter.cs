@@ -328,6 +328,7 @@ namespace bribeLia.RdlDesign
                 {
                     this.grpFiltro.addFiltro(valGrid.stFiltros);
                 }
+                this.DialogResult = DialogResult.OK;
             }
         }
 
@@ -451,7 +452,6 @@ namespace bribeLia.RdlDesign
             // btnOK
             // 
             this.btnOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.Location = new System.Drawing.Point(620, 16);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(75, 23);
@@ -765,8 +765,17 @@ namespace bribeLia.RdlDesign
                     }
                 }
                 valoresGrid vGrid = GridVals[cmbValue];
+                List<ReportParm> prmsAnt = new List<ReportParm>(vGrid.stFiltros.Parametros);
                 vGrid.stFiltros.conector = dgFiltros.Rows[e.RowIndex].Cells[0].Value.ToString();
                 vGrid.stFiltros.ValorStr = ArmaValor(dgFiltros.Rows[e.RowIndex].Cells[2].Value.ToString(), vGrid.stFiltros);
+                foreach (ReportParm prm in prmsAnt)
+                {
+                    if (!vGrid.stFiltros.Parametros.Contains(prm)) LParamsGral.Remove(prm);
+                }
+                foreach (ReportParm prm in vGrid.stFiltros.Parametros)
+                {
+                    if (!prmsAnt.Contains(prm)) LParamsGral.Add(prm);
+                }
                 GridVals[cmbValue] = vGrid;
             }
         }
@@ -791,12 +800,14 @@ namespace bribeLia.RdlDesign
                         }
                     }
                 }
+                // DialogFiltros cambia los Parametros del mismo filtro: se guardan los anteriores
+                List<ReportParm> prmsAnt = new List<ReportParm>(valGrid.stFiltros.Parametros);
                 DialogFiltros dlgFill = new DialogFiltros(((DataGridViewComboBoxCell)dgFiltros.Rows[e.RowIndex].Cells[2]).Items.IndexOf(dgFiltros.Rows[e.RowIndex].Cells[2].Value),
                     valGrid.stFiltros, (itemsGrid)lstCampos.Items[valGrid.indexLista]);
                 dlgFill.ShowDialog(this);
                 if (dlgFill.stFltFinal != null)
                 {
-                    foreach (ReportParm prm in GridVals[GridVals.IndexOf(valGrid)].stFiltros.Parametros)
+                    foreach (ReportParm prm in prmsAnt)
                     {
                         LParamsGral.Remove(prm);
                     }

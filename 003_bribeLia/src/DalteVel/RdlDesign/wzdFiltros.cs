@@ -283,7 +283,11 @@ namespace bribeLia.RdlDesign
 
         private void dgFiltros_UserDeletingRow(object sender, DataGridViewRowCancelEventArgs e)
         {
-            //Elimina el filtro de la colección
+            //Elimina el filtro de la colección, y sus parámetros de la lista
+            foreach (ReportParm prm in this.grpFiltro.Filtros[e.Row.Index].Parametros)
+            {
+                this.LParamsGral.Remove(prm);
+            }
             this.grpFiltro.Filtros.RemoveAt(e.Row.Index);
         }
 
@@ -302,7 +306,17 @@ namespace bribeLia.RdlDesign
                 bribeLia.RDL.strucFiltros sFiltro = this.grpFiltro.Filtros[e.RowIndex];
                 // Cell values are never null here because every row gets a Filtro value when it is
                 // added.
+                List<ReportParm> prmsAnt = new List<ReportParm>(sFiltro.Parametros);
                 sFiltro.ValorStr = DialogGroupFilter.ArmaValor(dgFiltros.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString(), sFiltro); 
+                //ArmaValor puede cambiar los parámetros del filtro (p. ej. "Se encuentra entre")
+                foreach (ReportParm prm in prmsAnt)
+                {
+                    if (!sFiltro.Parametros.Contains(prm)) this.LParamsGral.Remove(prm);
+                }
+                foreach (ReportParm prm in sFiltro.Parametros)
+                {
+                    if (!prmsAnt.Contains(prm)) this.LParamsGral.Add(prm);
+                }
             }
 
         }

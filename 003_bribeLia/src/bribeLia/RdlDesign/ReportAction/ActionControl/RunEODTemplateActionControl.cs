@@ -82,10 +82,10 @@ namespace bribeLia.RdlDesign.ReportAction.ActionControl {
             if (actionObject.Parameters.Count == 0) {
                 actionObject.Parameters.Add(new DrillParameter("Не показывать протокол", "false", "false", "false"));
             }
-            // On an older list without this flag, it is appended at the end rather than inserted
-            // at position 1.
+            // On an older list without this flag, it is inserted at position 1, where the
+            // ActionObject getter writes it and where it is read below.
             if (!actionObject.Parameters.Any(p => p.ParameterName == "Запрашивать путь")) {
-                actionObject.Parameters.Add(new DrillParameter("Запрашивать путь", "false", "false", "false"));
+                actionObject.Parameters.Insert(1, new DrillParameter("Запрашивать путь", "false", "false", "false"));
             }
 
             var flag = false;
