@@ -95,6 +95,22 @@ namespace bribeLia.RdlDesign
             }
         }
 
+        // ArmaValor puede cambiar los parámetros del filtro (p. ej. "Se encuentra entre"): la lista general los sigue
+        public static string ArmaValor(string ValSel, strucFiltros stFiltro, List<ReportParm> lParams)
+        {
+            List<ReportParm> prmsAnt = new List<ReportParm>(stFiltro.Parametros);
+            string valor = ArmaValor(ValSel, stFiltro);
+            foreach (ReportParm prm in prmsAnt)
+            {
+                if (!stFiltro.Parametros.Contains(prm)) lParams.Remove(prm);
+            }
+            foreach (ReportParm prm in stFiltro.Parametros)
+            {
+                if (!prmsAnt.Contains(prm)) lParams.Add(prm);
+            }
+            return valor;
+        }
+
         public static string ArmaValor(string ValSel, strucFiltros stFiltro)
         {
             string valor = null;
@@ -765,17 +781,8 @@ namespace bribeLia.RdlDesign
                     }
                 }
                 valoresGrid vGrid = GridVals[cmbValue];
-                List<ReportParm> prmsAnt = new List<ReportParm>(vGrid.stFiltros.Parametros);
                 vGrid.stFiltros.conector = dgFiltros.Rows[e.RowIndex].Cells[0].Value.ToString();
-                vGrid.stFiltros.ValorStr = ArmaValor(dgFiltros.Rows[e.RowIndex].Cells[2].Value.ToString(), vGrid.stFiltros);
-                foreach (ReportParm prm in prmsAnt)
-                {
-                    if (!vGrid.stFiltros.Parametros.Contains(prm)) LParamsGral.Remove(prm);
-                }
-                foreach (ReportParm prm in vGrid.stFiltros.Parametros)
-                {
-                    if (!prmsAnt.Contains(prm)) LParamsGral.Add(prm);
-                }
+                vGrid.stFiltros.ValorStr = ArmaValor(dgFiltros.Rows[e.RowIndex].Cells[2].Value.ToString(), vGrid.stFiltros, LParamsGral);
                 GridVals[cmbValue] = vGrid;
             }
         }

@@ -306,17 +306,7 @@ namespace bribeLia.RdlDesign
                 bribeLia.RDL.strucFiltros sFiltro = this.grpFiltro.Filtros[e.RowIndex];
                 // Cell values are never null here because every row gets a Filtro value when it is
                 // added.
-                List<ReportParm> prmsAnt = new List<ReportParm>(sFiltro.Parametros);
-                sFiltro.ValorStr = DialogGroupFilter.ArmaValor(dgFiltros.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString(), sFiltro); 
-                //ArmaValor puede cambiar los parámetros del filtro (p. ej. "Se encuentra entre")
-                foreach (ReportParm prm in prmsAnt)
-                {
-                    if (!sFiltro.Parametros.Contains(prm)) this.LParamsGral.Remove(prm);
-                }
-                foreach (ReportParm prm in sFiltro.Parametros)
-                {
-                    if (!prmsAnt.Contains(prm)) this.LParamsGral.Add(prm);
-                }
+                sFiltro.ValorStr = DialogGroupFilter.ArmaValor(dgFiltros.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString(), sFiltro, this.LParamsGral); 
             }
 
         }
