@@ -309,12 +309,13 @@ namespace PrideRo
                             }
                         }
 
-                        // This and setResultBase run only when at least one document came back. An
-                        // empty list returns an object with no shared result fields filled in.
+                        // Set only when at least one document came back; it stays 0 otherwise.
                         result.DocumentLength = resConsultaXML.IDsDocumentXML.Length;
-
-                        result = (PrideRo.DocumentXMLDomain.ResultConsultaDocumentXML)Operator.setResultBase(result, resConsultaXML, (int)TipoServicio.DocumentXML);
                     }
+
+                    // Copies the shared result fields even when no document came back, so the
+                    // status still reaches the caller.
+                    result = (PrideRo.DocumentXMLDomain.ResultConsultaDocumentXML)Operator.setResultBase(result, resConsultaXML, (int)TipoServicio.DocumentXML);
                 }
             }
             catch (Exception ex)

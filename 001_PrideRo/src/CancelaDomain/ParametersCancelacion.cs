@@ -25,6 +25,6 @@ namespace PrideRo.CancelaDomain
         /// <summary>
         /// Stores the caller's array reference as given; a null array is kept unchanged.
         /// </summary>
-        public void setFolios([In, MarshalAs(UnmanagedType.AnsiBStr)]string[] folios) { foliosCancelacion = folios; }
+        public void setFolios([In, MarshalAs(UnmanagedType.SafeArray, SafeArraySubType = VarEnum.VT_BSTR)]string[] folios) { foliosCancelacion = folios; }
     }
 }

@@ -12,10 +12,10 @@ namespace PrideRo.CancelaDomain
     public interface iParametersCancelacion
     {
         /// <summary>
-        /// Folios arrive as an array of ANSI BSTRs and are only read here.
+        /// Folios arrive as a SAFEARRAY of BSTRs and are only read here.
         /// </summary>
         [DispId(208)]
-        void setFolios([MarshalAs(UnmanagedType.AnsiBStr), In] string[] folios);
+        void setFolios([MarshalAs(UnmanagedType.SafeArray, SafeArraySubType = VarEnum.VT_BSTR), In] string[] folios);
 
         [DispId(209)]
         DateTime Fecha { get; set; }

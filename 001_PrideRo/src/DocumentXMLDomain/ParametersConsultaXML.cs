@@ -28,7 +28,7 @@ namespace PrideRo.DocumentXMLDomain
         /// <summary>
         /// A null or empty array is stored unchanged; no check is made here.
         /// </summary>
-        public void setListaUUIDs([In, MarshalAs(UnmanagedType.AnsiBStr)]string[] uuids) { listaUUIDs = uuids; }
+        public void setListaUUIDs([In, MarshalAs(UnmanagedType.SafeArray, SafeArraySubType = VarEnum.VT_BSTR)]string[] uuids) { listaUUIDs = uuids; }
 
         public string TipoDocumento
         {
@@ -36,7 +36,7 @@ namespace PrideRo.DocumentXMLDomain
             set { tipoDocumento = value; }
         }
 
-        public void setCodigoTipoDoctoRelacionado([In, MarshalAs(UnmanagedType.AnsiBStr)]string[] codigoTipo) { codigoTipoDoctoRelacionado = codigoTipo; }
+        public void setCodigoTipoDoctoRelacionado([In, MarshalAs(UnmanagedType.SafeArray, SafeArraySubType = VarEnum.VT_BSTR)]string[] codigoTipo) { codigoTipoDoctoRelacionado = codigoTipo; }
 
         public TipoConsultaPorRelacion TipoConsultaPorRelacion
         {

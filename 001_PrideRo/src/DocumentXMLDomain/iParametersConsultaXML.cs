@@ -13,10 +13,10 @@ namespace PrideRo.DocumentXMLDomain
     public interface iParametersConsultaXML
     {
         /// <summary>
-        /// Identifiers arrive as an ANSI BSTR array and are input only.
+        /// Identifiers arrive as a SAFEARRAY of BSTRs and are input only.
         /// </summary>
         [DispId (501)]
-        void setListaUUIDs([MarshalAs(UnmanagedType.AnsiBStr), In]String[] uuids);
+        void setListaUUIDs([MarshalAs(UnmanagedType.SafeArray, SafeArraySubType = VarEnum.VT_BSTR), In]String[] uuids);
 
         [DispId (502)]
         String TipoDocumento { get; set; }
@@ -34,6 +34,6 @@ namespace PrideRo.DocumentXMLDomain
         /// Restricts related documents to these type codes.
         /// </summary>
         [DispId (505)]
-        void setCodigoTipoDoctoRelacionado([MarshalAs(UnmanagedType.AnsiBStr), In] String[] codigoTipo);
+        void setCodigoTipoDoctoRelacionado([MarshalAs(UnmanagedType.SafeArray, SafeArraySubType = VarEnum.VT_BSTR), In] String[] codigoTipo);
     }
 }

@@ -21,10 +21,10 @@ namespace PrideRo.VerificaXMLDomain
         }
 
         /// <summary>
-        /// Each COM string element is marshaled as an ANSI BSTR. The array is kept as given and
+        /// The array arrives as a SAFEARRAY of BSTRs. It is kept as given and
         /// read by Services.verificarXML.
         /// </summary>
-        public void setXmlComprobantes([In][MarshalAs(UnmanagedType.AnsiBStr)]string[] comprobantesXML)
+        public void setXmlComprobantes([In][MarshalAs(UnmanagedType.SafeArray, SafeArraySubType = VarEnum.VT_BSTR)]string[] comprobantesXML)
         {
             this.xmlComprobantes = comprobantesXML;
         }

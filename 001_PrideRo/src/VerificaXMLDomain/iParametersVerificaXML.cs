@@ -11,9 +11,9 @@ namespace PrideRo.VerificaXMLDomain
     public interface iParametersVerificaXML
     {
         /// <summary>
-        /// Each element holds one complete invoice XML, passed as an ANSI BSTR.
+        /// Each element holds one complete invoice XML, passed as a BSTR of a SAFEARRAY.
         /// </summary>
         [DispId (601)]
-        void setXmlComprobantes([MarshalAs(UnmanagedType.AnsiBStr), In] String[] xmlComprobantes);
+        void setXmlComprobantes([MarshalAs(UnmanagedType.SafeArray, SafeArraySubType = VarEnum.VT_BSTR), In] String[] xmlComprobantes);
     }
 }
