@@ -43,27 +43,28 @@ namespace RdlDesign.Tests
                 new[] { "Es mayor o igual que", " >= @clientes_nombre", " >= 'Ana'" },
                 new[] { "Es menor que", " < @clientes_nombre", " < 'Ana'" },
                 new[] { "Es menor o igual que", " <= @clientes_nombre", " <= 'Ana'" },
-                new[] { "Comienza por", null, " Like 'Ana%' " },
-                new[] { "No comienza por", null, " Not Like 'Ana%' " },
-                new[] { "Termina con", null, " Like '%Ana' " },
-                new[] { "No termina con", null, " Not Like '%Ana' " },
-                new[] { "Contiene", null, " Like '%Ana%' " },
-                new[] { "No contiene", null, " Not Like '%Ana%' " },
+                new[] { "Comienza por", " Like @clientes_nombre + '%' ", " Like 'Ana%' " },
+                new[] { "No comienza por", " Not Like @clientes_nombre + '%' ", " Not Like 'Ana%' " },
+                new[] { "Termina con", " Like '%' + @clientes_nombre", " Like '%Ana' " },
+                new[] { "No termina con", " Not Like '%' + @clientes_nombre", " Not Like '%Ana' " },
+                new[] { "Contiene", " Like '%' + @clientes_nombre + '%' ", " Like '%Ana%' " },
+                new[] { "No contiene", " Not Like '%' + @clientes_nombre + '%' ", " Not Like '%Ana%' " },
                 new[] { "Está en el rango", " In @clientes_nombre", " In ('Ana')" },
                 new[] { "No está en el rango", " Not In @clientes_nombre", " Not In ('Ana')" },
                 new[] { null, " = @clientes_nombre", " = 'Ana'" },
             };
             foreach (string[] c in cases)
             {
-                if (c[1] != null)
-                {
-                    Assert.Equal(c[1], DialogGroupFilter.ArmaValor(c[0], Filtro('P', Nombre)));
-                    Assert.Equal(c[1], DialogGroupFilter.ArmaValor(c[0], Filtro('E', Nombre)));
-                }
+                Assert.Equal(c[1], DialogGroupFilter.ArmaValor(c[0], Filtro('P', Nombre)));
+                Assert.Equal(c[1], DialogGroupFilter.ArmaValor(c[0], Filtro('E', Nombre)));
                 Assert.Equal(c[2], DialogGroupFilter.ArmaValor(c[0], Filtro('V', Nombre, "Ana")));
             }
             Assert.Equal(" > 5", DialogGroupFilter.ArmaValor("Es mayor que", Filtro('V', Edad, "5")));
-            Assert.Equal(" Not In ('a','b')", DialogGroupFilter.ArmaValor("No está en el rango", Filtro('V', Nombre, "a", "b")));
+            // a typed apostrophe is doubled in the SQL literal, and kept as typed in Valor
+            strucFiltros apostrofos = Filtro('V', Nombre, "O'Brien", "D'Arcy");
+            Assert.Equal(" Not In ('O''Brien','D''Arcy')", DialogGroupFilter.ArmaValor("No está en el rango", apostrofos));
+            Assert.Equal(" Like '%O''Brien%' ", DialogGroupFilter.ArmaValor("Contiene", apostrofos));
+            Assert.Equal(new[] { "O'Brien", "D'Arcy" }, apostrofos.Valor);
             Assert.Equal(" Not Between 18 And 65", DialogGroupFilter.ArmaValor("No se encuentra entre", Filtro('V', Edad, "18 And 65")));
             strucFiltros between = Filtro('P', Edad);
             Assert.Equal(" Between @edad_Desde And @edad_Hasta", DialogGroupFilter.ArmaValor("Se encuentra entre", between));

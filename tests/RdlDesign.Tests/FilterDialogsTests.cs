@@ -112,7 +112,7 @@ namespace RdlDesign.Tests
 
                 grpFiltros saved = dlg.grpFiltro;
                 Assert.Equal("Mayores", saved.ToString());
-                Assert.Equal(new[] { " Not Like '%'@clientes_nombre'%' ", " >= @clientes_edad" }, saved.Filtros.Select(f => f.ValorStr));
+                Assert.Equal(new[] { " Not Like '%' + @clientes_nombre + '%' ", " >= @clientes_edad" }, saved.Filtros.Select(f => f.ValorStr));
                 Assert.Equal(new[] { "", "O" }, saved.Filtros.Select(f => f.conector));
                 Assert.Equal(new[] { "clientes_nombre", "clientes_edad" }, dlg.LParamsGral.Select(p => p.Name));
                 dlg.Close();

@@ -136,22 +136,22 @@ namespace bribeLia.RdlDesign
                         valor = " <= @" + stFiltro.Parametros[0].Name;
                         break;
                     case "Comienza por":
-                        valor = " Like @" + stFiltro.Parametros[0].Name + "'%' ";
+                        valor = " Like @" + stFiltro.Parametros[0].Name + " + '%' ";
                         break;
                     case "No comienza por":
-                        valor = " Not Like @" + stFiltro.Parametros[0].Name + "'%' ";
+                        valor = " Not Like @" + stFiltro.Parametros[0].Name + " + '%' ";
                         break;
                     case "Termina con":
-                        valor = " Like '%'@" + stFiltro.Parametros[0].Name;
+                        valor = " Like '%' + @" + stFiltro.Parametros[0].Name;
                         break;
                     case "No termina con":
-                        valor = " Not Like '%'@" + stFiltro.Parametros[0].Name;
+                        valor = " Not Like '%' + @" + stFiltro.Parametros[0].Name;
                         break;
                     case "Contiene":
-                        valor = " Like '%'@" + stFiltro.Parametros[0].Name + "'%' ";
+                        valor = " Like '%' + @" + stFiltro.Parametros[0].Name + " + '%' ";
                         break;
                     case "No contiene":
-                        valor = " Not Like '%'@" + stFiltro.Parametros[0].Name + "'%' ";
+                        valor = " Not Like '%' + @" + stFiltro.Parametros[0].Name + " + '%' ";
                         break;
                     case "Está en el rango":
                         valor = " In @" + stFiltro.Parametros[0].Name;
@@ -214,56 +214,58 @@ namespace bribeLia.RdlDesign
                 {
                     commaChar = "";
                 }
-                stFiltro.ValorStr = commaChar + stFiltro.Valor[0] + commaChar;
+                // Un apóstrofo del valor se duplica para no cerrar la literal SQL; Valor guarda el texto tal cual
+                string valTxt = stFiltro.Valor[0].Replace("'", "''");
+                stFiltro.ValorStr = commaChar + valTxt + commaChar;
                 switch (ValSel)
                 {
                     case "Es igual a":
-                        valor = " = " + commaChar + stFiltro.Valor[0] + commaChar;
+                        valor = " = " + commaChar + valTxt + commaChar;
                         break;
                     case "No es igual a":
-                        valor = " != " + commaChar + stFiltro.Valor[0] + commaChar;
+                        valor = " != " + commaChar + valTxt + commaChar;
                         break;
                     case "Es mayor que":
-                        valor = " > " + commaChar + stFiltro.Valor[0] + commaChar;
+                        valor = " > " + commaChar + valTxt + commaChar;
                         break;
                     case "Es mayor o igual que":
-                        valor = " >= " + commaChar + stFiltro.Valor[0] + commaChar;
+                        valor = " >= " + commaChar + valTxt + commaChar;
                         break;
                     case "Es menor que":
-                        valor = " < " + commaChar + stFiltro.Valor[0] + commaChar;
+                        valor = " < " + commaChar + valTxt + commaChar;
                         break;
                     case "Es menor o igual que":
-                        valor = " <= " + commaChar + stFiltro.Valor[0] + commaChar;
+                        valor = " <= " + commaChar + valTxt + commaChar;
                         break;
                     case "Comienza por":
-                        valor = " Like '" + stFiltro.Valor[0] + "%' ";
+                        valor = " Like '" + valTxt + "%' ";
                         break;
                     case "No comienza por":
-                        valor = " Not Like '" + stFiltro.Valor[0] + "%' ";
+                        valor = " Not Like '" + valTxt + "%' ";
                         break;
                     case "Termina con":
-                        valor = " Like '%" + stFiltro.Valor[0] + "' ";
+                        valor = " Like '%" + valTxt + "' ";
                         break;
                     case "No termina con":
-                        valor = " Not Like '%" + stFiltro.Valor[0] + "' ";
+                        valor = " Not Like '%" + valTxt + "' ";
                         break;
                     case "Contiene":
-                        valor = " Like '%" + stFiltro.Valor[0] + "%' ";
+                        valor = " Like '%" + valTxt + "%' ";
                         break;
                     case "No contiene":
-                        valor = " Not Like '%" + stFiltro.Valor[0] + "%' ";
+                        valor = " Not Like '%" + valTxt + "%' ";
                         break;
                     case "Está en el rango":
                         for (int i = 1; i < stFiltro.Valor.Count; i++)
                         {
-                            stFiltro.ValorStr += "," + commaChar + stFiltro.Valor[i] + commaChar;
+                            stFiltro.ValorStr += "," + commaChar + stFiltro.Valor[i].Replace("'", "''") + commaChar;
                         }
                         valor = " In (" + stFiltro.ValorStr + ")";
                         break;
                     case "No está en el rango":
                         for (int i = 1; i < stFiltro.Valor.Count; i++)
                         {
-                            stFiltro.ValorStr += "," + commaChar + stFiltro.Valor[i] + commaChar;
+                            stFiltro.ValorStr += "," + commaChar + stFiltro.Valor[i].Replace("'", "''") + commaChar;
                         }
                         valor = " Not In (" + stFiltro.ValorStr + ")";
                         break;
@@ -274,7 +276,7 @@ namespace bribeLia.RdlDesign
                         valor = " Not Between " + stFiltro.Valor[0];
                         break;
                     default:
-                        valor = " = " + commaChar + stFiltro.Valor[0] + commaChar;
+                        valor = " = " + commaChar + valTxt + commaChar;
                         break;
                 }
             }     
@@ -789,7 +791,7 @@ namespace bribeLia.RdlDesign
 
         private void dgFiltros_CellClick(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex == 3)
+            if (e.ColumnIndex == 3 && e.RowIndex >= 0)
             {
                 valoresGrid valGrid = null;
                 if (this.GridVals[e.RowIndex].indexGrid == e.RowIndex)
