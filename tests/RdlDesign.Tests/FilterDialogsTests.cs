@@ -189,6 +189,53 @@ namespace RdlDesign.Tests
         }
 
         [Fact]
+        public void Filter_values_dialog_quotes_a_text_range_and_puts_an_existing_parameter_for_fixed_values()
+        {
+            using (DialogDatabase host = new DialogDatabase())
+            {
+                ReportParm[] prms = { new ReportParm("Empresa"), new ReportParm("Sucursal") };
+                host.lbParameters.Items.AddRange(prms);
+                host.Show();
+                DialogGroupFilter dlg = NewGroup(host, Diccionario(), new List<grpFiltros>(), "Nombres");
+                DataGridView grid = Ctl<DataGridView>(dlg, "dgFiltros");
+                AddField(dlg, 0);
+                Edit(grid, 0, 2, "Se encuentra entre");
+                DataGridViewCellEventArgs dots = new DataGridViewCellEventArgs(3, 0);
+                WhenShown<DialogFiltros>(f =>
+                {
+                    Ctl<RadioButton>(f, "rbValor").Checked = true;
+                    Ctl<TextBox>(f, "txtVal1").Text = "O'Brien";
+                    Ctl<TextBox>(f, "txtVal2").Text = "Z";
+                    Ctl<Button>(f, "btnAceptar").PerformClick();
+                });
+                Raise(grid, "OnCellClick", dots);
+                Ctl<Button>(dlg, "btnOK").PerformClick();
+                strucFiltros row = dlg.grpFiltro.Filtros[0];
+                Assert.Equal(" Between 'O''Brien' And 'Z'", row.ValorStr);
+
+                // reopened: the text as typed; then a fixed value's row takes an existing parameter, and another in its place
+                string shown = null;
+                WhenShown<DialogFiltros>(f => shown = Ctl<TextBox>(f, "txtVal1").Text);
+                Raise(grid, "OnCellClick", dots);
+                Assert.Equal("O'Brien", shown);
+                Edit(grid, 0, 2, "Es igual a");
+                foreach (ReportParm prm in prms)
+                {
+                    WhenShown<DialogFiltros>(f =>
+                    {
+                        Ctl<RadioButton>(f, "rbtParExist").Checked = true;
+                        Ctl<ComboBox>(f, "cmbParam").SelectedItem = prm;
+                        Ctl<Button>(f, "btnAceptar").PerformClick();
+                    });
+                    Raise(grid, "OnCellClick", dots);
+                }
+                Assert.Equal(" = @Sucursal", row.ValorStr);
+                Assert.Equal(new[] { prms[1] }, row.Parametros);
+                dlg.Close();
+            }
+        }
+
+        [Fact]
         public void Wizard_page_adds_edits_and_deletes_parameter_rows()
         {
             using (Form host = new Form())

@@ -127,10 +127,11 @@ namespace bribeLia.RdlDesign
                             this.Height = 211;
                             // Stored values are copied only while nothing has been edited, so
                             // re-entering Load does not overwrite user input; Valor[0] holds the
-                            // pair as Aceptar writes it, e.g. "'a' And 'z'".
+                            // pair as Aceptar writes it, e.g. "'a' And 'O''Brien'" gives a and O'Brien.
                             if (!esParam && !hayCambios)
                             {
-                                string[] entre = this.stFlt.Valor[0].Replace("'", "").Split(new string[] { " And " }, StringSplitOptions.None);
+                                string[] entre = this.stFlt.Valor[0].Split(new string[] { " And " }, StringSplitOptions.None)
+                                    .Select(v => v.StartsWith("'") ? v.Substring(1, v.Length - 2).Replace("''", "'") : v).ToArray();
                                 txtVal1.Text = entre[0];
                                 txtVal2.Text = entre[1];
                                 this.btnAceptar.Enabled = false;
@@ -150,14 +151,14 @@ namespace bribeLia.RdlDesign
                 }
                 else
                 {
-                    // Existing-parameter branch; types 12 and 13 expect Parametros to hold at
-                    // least two entries, in from/to order.
+                    // Existing-parameter branch; the stored parameters, if any, are selected,
+                    // for types 12 and 13 the first two in from/to order.
                     switch (tipoFiltro)
                     {
                         case 12:
                         case 13:
                             this.Height = 217;
-                            if (!hayCambios)
+                            if (!hayCambios && this.stFlt.Parametros.Count > 1)
                             {
                                 this.cmbParDesde.SelectedItem = this.stFlt.Parametros[0];
                                 this.cmbParHasta.SelectedItem = this.stFlt.Parametros[1];
@@ -167,7 +168,8 @@ namespace bribeLia.RdlDesign
 
                         default:
                             this.Height = 181;
-                            this.cmbParam.SelectedItem = this.stFlt.Parametros[0];
+                            if (this.stFlt.Parametros.Count != 0)
+                                this.cmbParam.SelectedItem = this.stFlt.Parametros[0];
                             this.btnAceptar.Enabled = false;
                             break;
                     }
@@ -379,9 +381,9 @@ namespace bribeLia.RdlDesign
 
                     case 12:
                     case 13:
-                        // Types 12 and 13 store a single range string; text fields are quoted and
-                        // numeric ones are not, e.g. 5 and 9 give "5 And 9", while a and z give
-                        // "'a' And 'z'".
+                        // Types 12 and 13 store a single range string; text fields are quoted, with
+                        // their apostrophes doubled, and numeric ones are not, e.g. 5 and 9 give
+                        // "5 And 9", while a and O'Brien give "'a' And 'O''Brien'".
                         string qpo = "'";
                         if (this.stFlt.stCampo.datatype == System.Type.GetType("System.Double")
                         || this.stFlt.stCampo.datatype == System.Type.GetType("System.Int16") 
@@ -391,7 +393,9 @@ namespace bribeLia.RdlDesign
                         || this.stFlt.stCampo.datatype == System.Type.GetType("System.UInt16")
                         || this.stFlt.stCampo.datatype == System.Type.GetType("System.UInt32")
                         || this.stFlt.stCampo.datatype == System.Type.GetType("System.UInt64")) qpo = "";
-                        stFlt.Valor.Add(qpo + this.txtVal1.Text + qpo + " And " + qpo + this.txtVal2.Text + qpo);
+                        string desde = this.txtVal1.Text, hasta = this.txtVal2.Text;
+                        if (qpo != "") { desde = desde.Replace("'", "''"); hasta = hasta.Replace("'", "''"); }
+                        stFlt.Valor.Add(qpo + desde + qpo + " And " + qpo + hasta + qpo);
                         break;
 
                     default:
