@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Xml;
 using bribeLia.RdlDesign;
 using Infragistics.Win.UltraWinEditors;
+using Infragistics.Win.UltraWinExplorerBar;
 using Infragistics.Win.UltraWinTree;
 using Keysystems.DWH2.ReportingHelperWin.Tree;
 using Xunit;
@@ -42,6 +43,27 @@ namespace RdlDesign.Tests
                 WaitFor(() => tbErrors.Text != "");
                 Assert.Equal("Поле 'Nope' не найдено в отчете", tbErrors.Text);
                 Assert.Equal("=Fields!Product.Value & Fields!Nope.Value", dlg.Expression);
+            }
+        }
+
+        [Fact]
+        public void HistoryKeepsAParameterAsTheFullReferenceItInserts()
+        {
+            DesignXmlDraw draw = SampleReport();
+            using (ExprEditorDlg dlg = new ExprEditorDlg(draw, "", draw.ReportNames.GetRINodeFromName("txtAmount")["Value"]))
+            {
+                dlg.Show();
+                DwhUltraTree tvOp = Field<DwhUltraTree>(dlg, "tvOp");
+                WaitFor(() => tvOp.Tree.Nodes.Count > 0);
+                tvOp.Tree.SelectedNode = tvOp.Tree.Nodes.Single(n => n.Text == "Параметры отчета").Nodes[0].Nodes.Single(n => n.Text == "Year");
+                Field<ToolStripButton>(dlg, "toolStripButton5").PerformClick();
+
+                UltraExplorerBar bar = Field<UltraExplorerBar>(dlg, "ultraExplorerBar2");
+                bar.SelectedGroup = bar.Groups[2];
+                UltraTree history = Field<DwhUltraTree>(dlg, "tvOpFavorite").Tree;
+                history.SelectedNode = history.Nodes.First();
+                Field<ToolStripButton>(dlg, "toolStripButton3").PerformClick();
+                Assert.Equal("=Parameters!Year.Value", dlg.Expression);
             }
         }
 

@@ -504,6 +504,7 @@ namespace bribeLia.RdlDesign
                 QuestionCancelDlg dlg = new QuestionCancelDlg { Caption = "Вопрос", Question = "Выражение должно начинаться с символа '='. Исправить?" };
                 DialogResult result = dlg.ShowDialog();
                 noMoreQuestion = dlg.NoMore;
+                dlg.Dispose();
                 // Cancel in the question dialog keeps the form open; No closes with the text
                 // unchanged.
                 if (result != DialogResult.Cancel)
@@ -1515,6 +1516,8 @@ namespace bribeLia.RdlDesign
 
             SolidBrush br = new SolidBrush(color);
             gr.FillRectangle(br, 0, 0, 16, 16);
+            br.Dispose();
+            gr.Dispose();
             ColorsImages.Add(colorName, bmp);
 
             return bmp;
@@ -1811,11 +1814,11 @@ namespace bribeLia.RdlDesign
 
             if (GetSelectedTreeIndex == 0)
             {
-                if (tree.SelectedNodes[0].Parent != null)
+                if (tree.SelectedNodes[0].Parent != null && tree.SelectedNodes[0].Tag != null)
                 {
-                    // From the category tree the history entry stores the group and the node text,
-                    // not its Tag, unlike bCopy_Click.
-                    DesignerUtility.AddFavoriteFunc(tree.SelectedNodes[0].Parent.Text, tree.SelectedNodes[0].Text);
+                    // From the category tree the history entry stores the group and the node's Tag,
+                    // the text bCopy_Click inserts, e.g. "Parameters!Year.Value" for "Year".
+                    DesignerUtility.AddFavoriteFunc(tree.SelectedNodes[0].Parent.Text, tree.SelectedNodes[0].Tag.ToString());
                     BuildFavoriteTree();
                 }
             }
