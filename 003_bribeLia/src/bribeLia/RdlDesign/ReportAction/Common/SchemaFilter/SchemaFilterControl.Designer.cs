@@ -17,6 +17,11 @@ namespace bribeLia.RdlDesign.ReportAction.Common.SchemaFilter
             {
                 components.Dispose();
             }
+            if (disposing && (exprEditor != null))
+            {
+                exprEditor.Dispose();
+                exprDesign.Dispose();
+            }
             base.Dispose(disposing);
         }
 

@@ -116,7 +116,10 @@ namespace bribeLia.RdlDesign.ReportAction.Common.SchemaFilter
             schemaFilter = _schemaFilter;
             drillParameters = _drillParameters;
             utSchema.Nodes.Clear();
-            // Both dialogs are created once per Initialize and reused for every cell.
+            // Both dialogs are created once per Initialize and reused for every cell; the previous
+            // pair is released here, the last one when the control is disposed.
+            if (exprEditor != null) exprEditor.Dispose();
+            if (exprDesign != null) exprDesign.Dispose();
             exprEditor = new ExprEditorDlg(dxDraw, "", null, false, DsName);
             exprDesign = new AttributeValueConstructor(dxDraw, DsName);
 
