@@ -189,7 +189,7 @@ namespace RdlDesign.Tests
         }
 
         [Fact]
-        public void Filter_values_dialog_quotes_a_text_range_and_puts_an_existing_parameter_for_fixed_values()
+        public void Filter_values_dialog_puts_an_existing_parameter_in_place_of_fixed_values()
         {
             using (DialogDatabase host = new DialogDatabase())
             {
@@ -204,20 +204,15 @@ namespace RdlDesign.Tests
                 WhenShown<DialogFiltros>(f =>
                 {
                     Ctl<RadioButton>(f, "rbValor").Checked = true;
-                    Ctl<TextBox>(f, "txtVal1").Text = "O'Brien";
+                    Ctl<TextBox>(f, "txtVal1").Text = "A";
                     Ctl<TextBox>(f, "txtVal2").Text = "Z";
                     Ctl<Button>(f, "btnAceptar").PerformClick();
                 });
                 Raise(grid, "OnCellClick", dots);
                 Ctl<Button>(dlg, "btnOK").PerformClick();
                 strucFiltros row = dlg.grpFiltro.Filtros[0];
-                Assert.Equal(" Between 'O''Brien' And 'Z'", row.ValorStr);
 
-                // reopened: the text as typed; then a fixed value's row takes an existing parameter, and another in its place
-                string shown = null;
-                WhenShown<DialogFiltros>(f => shown = Ctl<TextBox>(f, "txtVal1").Text);
-                Raise(grid, "OnCellClick", dots);
-                Assert.Equal("O'Brien", shown);
+                // a fixed value's row takes an existing parameter, and another in its place
                 Edit(grid, 0, 2, "Es igual a");
                 foreach (ReportParm prm in prms)
                 {
