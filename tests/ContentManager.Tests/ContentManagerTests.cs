@@ -50,12 +50,14 @@ namespace ContentManagerTests
 
     /// <summary>
     /// Needs the databases that .ci/run sets up: the company has DOCUMENT and OTHER databases, MoveCompany a
-    /// DOCUMENT database that the space-management test fills up.
+    /// DOCUMENT database that the space-management tests fill up (SharedCompany, registered by its test, shares it
+    /// for both types).
     /// </summary>
     public class ContentManagerTests : IClassFixture<ServiceFixture>
     {
         private const string Company = "0c9a1d2e-5b3f-4e6a-8d7c-1f2e3a4b5c6d";
         private const string MoveCompany = "7e8f9a0b-1c2d-4e3f-9a5b-6c7d8e9f0a1b";
+        private const string SharedCompany = "3b4c5d6e-7f80-4a1b-9c2d-3e4f5a6b7c8d";
         private readonly IContentManager client;
 
         public ContentManagerTests(ServiceFixture fixture)
@@ -91,6 +93,36 @@ namespace ContentManagerTests
         private static string FindFile(string company, string prefix, string filename) =>
             Directory.GetFiles(Path.Combine(ConfigurationManager.AppSettings["indexLocationPath"], company + "_SQL", prefix + "_" + company),
                 filename, SearchOption.AllDirectories).SingleOrDefault();
+
+        private static void Execute(string connString, string sql, params string[] parameters)
+        {
+            using (var conn = new NpgsqlConnection(connString))
+            using (var command = new NpgsqlCommand(sql, conn))
+            {
+                conn.Open();
+                for (int i = 0; i < parameters.Length; i += 2)
+                {
+                    command.Parameters.AddWithValue(parameters[i], parameters[i + 1]);
+                }
+                command.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>
+        /// Rows of 1 MB written straight to a content database until its contents reach sizeMb, so that no move runs
+        /// before the write under test; added gets each row's guid and text
+        /// </summary>
+        private static void Fill(string connString, double sizeMb, Random random, Action<string, string> added)
+        {
+            while (SQLProvider.Instance.getSpaceUsed(connString).dataSize < sizeMb)
+            {
+                var bytes = new byte[786432];
+                random.NextBytes(bytes);
+                string guid = NewGuid(), text = Convert.ToBase64String(bytes);
+                added(guid, text);
+                Execute(connString, "INSERT INTO DocumentContent (GuidDocument, DocumentType, Content) VALUES (@guid, 'CFDI', @content)", "guid", guid, "content", text);
+            }
+        }
 
         [Fact]
         public void WriteContentDoc_StoresACfdiInTheDocumentDatabase()
@@ -146,6 +178,25 @@ namespace ContentManagerTests
         }
 
         [Fact]
+        public void GetContentDocs_ReadsAFileTreeDocumentThatAnEarlierReadStillHoldsOpen()
+        {
+            // in process, so that the first read's file stays open while the second request reads it
+            var service = new ContentManager.ContentManager();
+            string pdf = NewGuid(), noDatabase = NewGuid(), xml = NewGuid();
+            client.writeContentDoc(Company, pdf, pdf + ".pdf", Text("%PDF"), "OTHER", "");
+            // a company without databases: the document goes to the file tree alone, found there by its guid
+            client.writeContentDoc(noDatabase, xml, "x.xml", Text("<x/>"), "CFDI", "");
+
+            foreach (var (company, search, text) in new[] { (Company, Search(pdf, DBDocumentType.OTHER), "%PDF"), (noDatabase, Search(xml, DBDocumentType.DOCUMENT), "<x/>") })
+            {
+                ContentDocument first = service.getContentDocs(company, new List<DocumentSearch> { search }).Single();
+                ContentDocument second = service.getContentDocs(company, new List<DocumentSearch> { search }).Single();
+                Assert.Equal(text, Read(second.content));
+                Assert.Equal(text, Read(first.content));
+            }
+        }
+
+        [Fact]
         public void DeleteContentDoc_RemovesDatabaseAndFileDocumentsAndKeepsTheFileWhenAsked()
         {
             string inDatabase = NewGuid(), onFileTree = NewGuid(), kept = NewGuid();
@@ -171,34 +222,9 @@ namespace ContentManagerTests
             var texts = new Dictionary<string, string>();
             var order = new List<string>();
             var random = new Random(6);
-            // rows of 1 MB written straight to the database until its contents reach sizeMb, so that no move runs before the write under test
-            Action<double> fill = sizeMb =>
-            {
-                using (var conn = new NpgsqlConnection(connString))
-                {
-                    conn.Open();
-                    while (SQLProvider.Instance.getSpaceUsed(connString).dataSize < sizeMb)
-                    {
-                        var bytes = new byte[786432];
-                        random.NextBytes(bytes);
-                        string guid = NewGuid();
-                        texts[guid] = Convert.ToBase64String(bytes);
-                        order.Add(guid);
-                        using (var insert = new NpgsqlCommand("INSERT INTO DocumentContent (GuidDocument, DocumentType, Content) VALUES (@guid, 'CFDI', @content)", conn))
-                        {
-                            insert.Parameters.AddWithValue("guid", guid);
-                            insert.Parameters.AddWithValue("content", texts[guid]);
-                            insert.ExecuteNonQuery();
-                        }
-                    }
-                }
-            };
+            Action<double> fill = sizeMb => Fill(connString, sizeMb, random, (guid, text) => { texts[guid] = text; order.Add(guid); });
             Func<List<string>> moved = () => order.Where(g => Row(g, DBDocumentType.DOCUMENT, MoveCompany).subDirectory != "").ToList();
-            using (var conn = new NpgsqlConnection(connString))
-            {
-                conn.Open();
-                new NpgsqlCommand("TRUNCATE DocumentContent", conn).ExecuteNonQuery();
-            }
+            Execute(connString, "TRUNCATE DocumentContent");
             TaskManager tasks = TaskDictionary.getTaskManager(MoveCompany);
 
             // 8.5 MB: the synchronous move frees what the incoming document needs, the oldest document first
@@ -226,6 +252,26 @@ namespace ContentManagerTests
             Dictionary<string, string> readBack = client.getContentDocs(MoveCompany, search).ToDictionary(d => d.guidDocument, d => Read(d.content));
             Assert.Equal(texts[order[0]], readBack[order[0]]);
             Assert.Equal(texts[movedNow.Last()], readBack[movedNow.Last()]);
+        }
+
+        [Fact]
+        public void WriteContentDoc_StopsMovingWhenTheOldestDocumentCannotMove()
+        {
+            // a company whose DOCUMENT and OTHER types share the database cm_move
+            string connString = ConnString(MoveCompany, DBDocumentType.DOCUMENT);
+            Execute(ConfigurationManager.ConnectionStrings["Master"].ConnectionString,
+                "INSERT INTO CompanyDatabase VALUES (@company, 'DOCUMENT', @conn), (@company, 'OTHER', @conn) ON CONFLICT DO NOTHING", "company", SharedCompany, "conn", connString);
+            Execute(connString, "TRUNCATE DocumentContent");
+            // the oldest document, a certificate without a file name, has no file to move to
+            string certificate = NewGuid(), last = NewGuid();
+            Assert.True(client.writeContentDoc(SharedCompany, certificate, "", Text("MIIB"), "CERTIFICATE", ""));
+            Fill(connString, 14.5, new Random(6), (guid, text) => { });
+
+            // both the synchronous move and the worker give up on it, and the document is written
+            Assert.True(client.writeContentDoc(SharedCompany, last, "", Text("<small/>"), "CFDI", ""));
+            Assert.True(TaskDictionary.getTaskManager(SharedCompany).taskDocument.Wait(TimeSpan.FromSeconds(30)));
+            Assert.Equal("MIIB", Row(certificate, DBDocumentType.OTHER, SharedCompany).content);
+            Assert.Equal("<small/>", Row(last, DBDocumentType.DOCUMENT, SharedCompany).content);
         }
 
         [Fact]

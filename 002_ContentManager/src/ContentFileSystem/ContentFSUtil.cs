@@ -188,7 +188,7 @@ namespace ContentManager.ContentFileSystem
 
             try
             {
-                return new FileStream(docPath, FileMode.Open);
+                return new FileStream(docPath, FileMode.Open, FileAccess.Read);
             }
             catch(Exception ex)
             {
@@ -215,7 +215,7 @@ namespace ContentManager.ContentFileSystem
                 {
                     string path = docPath.ToString();
                     LoggerMessage<ContentFSUtil>.loggerVerbose(MethodInfo.GetCurrentMethod().Name, "La ruta del documento en el File System es " + pathDir, this);
-                    return new FileStream(path, FileMode.Open);
+                    return new FileStream(path, FileMode.Open, FileAccess.Read);
                 }                
                 catch (Exception ex)
                 {

@@ -273,12 +273,13 @@ namespace ContentManager.Database
                         do
                         {
                             DocContent doc;
-                            // The loop stops when no oldest document with content is left, even if
-                            // the target was not reached.
+                            // The loop stops when no oldest document with content is left, or when it
+                            // cannot be moved, even if the target was not reached.
                             if ((doc = getOldestDocument(connString)) == null)
                                 break;
 
-                            moveDocumentToFS(doc);
+                            if (!moveDocumentToFS(doc))
+                                break;
                             // The target is the estimated stored size of the incoming stream. For
                             // example, a 2 MB (2097152-byte) stream gives 2097152 * 1.5 / 1024 /
                             // 1024 = 3 MB.
@@ -467,9 +468,9 @@ namespace ContentManager.Database
             }
             catch (Exception e)
             {
-                // Failures are logged at Info level and are not rethrown, so callers' move loops
-                // keep going.
-                LoggerMessage<ContentDatabase>.loggerInfo(MethodBase.GetCurrentMethod().Name, e.Message, this);
+                // Failures are logged and are not rethrown. The false result stops callers' move
+                // loops.
+                LoggerMessage<ContentDatabase>.loggerCritical(MethodBase.GetCurrentMethod().Name, e.Message, this);
             }
             finally
             {
@@ -551,7 +552,9 @@ namespace ContentManager.Database
                         }
                     }
 
-                    moveDocumentToFS(doc);
+                    // A document that cannot be moved stays the oldest, so the loop ends here.
+                    if (!moveDocumentToFS(doc))
+                        break;
 
                     details = getFreeSpaceInDB(docType);
                     calculateSpaceAfter = details.dataSize;
