@@ -136,9 +136,9 @@ namespace ContentManager
                 return;
             }
 
-            // The write limit is one lower than the read limit: a count of 100 or more is
-            // rejected, so at most 99 documents are written per call.
-            if (documents.Count() >= 100)
+            // At most 100 documents are written per call, as many as are read: a count of 101 or
+            // more is rejected.
+            if (documents.Count() >= 101)
             {
                 LoggerMessage<ContentManager>.loggerError(MethodBase.GetCurrentMethod().Name, "Se ha excedido el numero maximo de documentos que se pueden procesar", this);
                 return;

@@ -319,7 +319,7 @@ namespace ContentManagerTests
             Assert.Null(client.getContentDocs(Company, Enumerable.Range(0, 101).Select(i => Search(NewGuid(), DBDocumentType.DOCUMENT)).ToList()));
             Assert.Empty(client.getContentDocs(Company, Enumerable.Range(0, 100).Select(i => Search(NewGuid(), DBDocumentType.DOCUMENT)).ToList()));
 
-            List<ContentDocument> batch = Enumerable.Range(0, 100).Select(i => Document(NewGuid(), "a.xml", "<a/>", "CFDI")).ToList();
+            List<ContentDocument> batch = Enumerable.Range(0, 101).Select(i => Document(NewGuid(), "a.xml", "<a/>", "CFDI")).ToList();
             client.writeContentDocs(Company, batch);
             client.writeContentDocs("", batch.Take(1).ToList());
             client.writeContentDocs(Company, new List<ContentDocument>());

@@ -390,9 +390,9 @@ namespace ContentManager.Database
             string connString = getConnStringByDocumentType(docTypeFilter);
 
             LoggerMessage<ContentDatabase>.loggerVerbose(MethodBase.GetCurrentMethod().Name, "La cadena de conexion a la base de datos es " + connString, this);
-            // An empty connection string means there is no database for this type, so nothing is
-            // deleted and false is returned.
-            if (connString.Equals(""))
+            // A missing or empty connection string means there is no database for this type, so
+            // nothing is deleted and false is returned.
+            if (String.IsNullOrEmpty(connString))
             {
                 LoggerMessage<ContentDatabase>.loggerError(MethodBase.GetCurrentMethod().Name, "No se encontro una cadena de conexion a la base de datos", this);
                 return false;
