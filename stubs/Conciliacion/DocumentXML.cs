@@ -65,7 +65,7 @@ namespace Conciliacion.DocumentXML
         /// <summary>
         /// One entry a requested UUID: the document when RFCSolicitud issued (or received) it and it
         /// is of type CodigoTipoDoctoID (when given), and its related documents of the types in
-        /// CodigoTipoDoctoRelacionado (when given).
+        /// CodigoTipoDoctoRelacionado (when given). An empty list gives no entry and an error line.
         /// </summary>
         public ResultConsultaDocumentXML ConsultarXML(ConsultingProvider endpoints, Licenciamiento licenciamiento,
             ParamConsultaDocumentXML parametros, ParamBaseServices paramBase, ProxyInfo proxy, int timeOut)
@@ -92,6 +92,8 @@ namespace Conciliacion.DocumentXML
                 });
                 info.Add(uuid + ": " + (c == null ? "no encontrado" : relacionados.Length + " relacionado(s)"));
             }
+            if (lista.Count == 0)
+                info.Add("Error: la lista de UUIDs está vacía");
             return new ResultConsultaDocumentXML { IDsDocumentXML = lista.ToArray(), InformacionAdicional = info.ToArray() };
         }
     }

@@ -129,6 +129,7 @@ namespace PrideRo.Tests
 
             ResultConsultaDocumentXML xmls = services.consultarXMLs(store, new ParametersConsultaXML(), 30);
             Assert.Equal(0, xmls.DocumentLength);
+            Assert.Equal(1, xmls.InformacionAdicionalLength);
             Assert.Equal("Error: índice incorrecto.", Assert.Throws<Exception>(() => xmls.getIDDoctoXML(0)).Message);
             Assert.Equal("Error: índices incorrectos.", Assert.Throws<Exception>(() => xmls.getDoctoXMLRelacionado(0, 0)).Message);
 
