@@ -27,9 +27,9 @@ namespace ContentManager.ContentFileSystem
         public ContentFSUtil()
         {
             _config = new ConfigurationClient();              
-            prefixPathFSD = (string)_config.GetValue("ContentManager", "AppSettings", "prefixFSDocument");
-            prefixPathFSO = (string)_config.GetValue("ContentManager", "AppSettings", "prefixFSOther");
-            pathFS = (string)_config.GetValue("DigitalStorage", "AppSettings", "indexLocationPath");            
+            prefixPathFSD = _config.GetValue("ContentManager", "AppSettings", "prefixFSDocument");
+            prefixPathFSO = _config.GetValue("ContentManager", "AppSettings", "prefixFSOther");
+            pathFS = _config.GetValue("DigitalStorage", "AppSettings", "indexLocationPath");            
         }
 
         public static ContentFSUtil Instance
@@ -213,9 +213,8 @@ namespace ContentManager.ContentFileSystem
             {
                 try
                 {
-                    string path = docPath.ToString();
                     LoggerMessage<ContentFSUtil>.loggerVerbose(MethodInfo.GetCurrentMethod().Name, "La ruta del documento en el File System es " + pathDir, this);
-                    return new FileStream(path, FileMode.Open, FileAccess.Read);
+                    return new FileStream(docPath, FileMode.Open, FileAccess.Read);
                 }                
                 catch (Exception ex)
                 {
@@ -317,7 +316,7 @@ namespace ContentManager.ContentFileSystem
                 CompanyDirectory companyDir = DirectoryDictionary.getCompanyDirectory(guidCompany);
                 KeyValuePair<string, int> orderList = new KeyValuePair<string, int>();
 
-                if ((DBDocumentType)docType == DBDocumentType.DOCUMENT)
+                if (docType == DBDocumentType.DOCUMENT)
                 {
                     orderList = companyDir.documentFolder.manager.OrderBy(x => x.Key).OrderBy(x => x.Value).FirstOrDefault();
                     companyDir.documentFolder.setCountFiles(orderList.Key, orderList.Value);
@@ -357,7 +356,7 @@ namespace ContentManager.ContentFileSystem
             string SQLFolder = string.Format("{0}_{1}", guidCompany, PREFIX_SQL);
 
             string filePath = Path.Combine(pathFS, SQLFolder);
-            string path =  (DBDocumentType)docType == DBDocumentType.DOCUMENT ? Path.Combine(filePath, DOCFolder) : Path.Combine(filePath, OTRFolder);
+            string path =  docType == DBDocumentType.DOCUMENT ? Path.Combine(filePath, DOCFolder) : Path.Combine(filePath, OTRFolder);
 
             LoggerMessage<ContentFSUtil>.loggerVerbose(MethodInfo.GetCurrentMethod().Name, "La ruta del File System es " + path, this);
             try

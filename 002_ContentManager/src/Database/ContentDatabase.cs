@@ -150,8 +150,7 @@ namespace ContentManager.Database
         {
             // The stream passed in is always disposed in the finally block, on every path, so
             // callers must not use it after this call.
-            LoggerMessage<ContentDatabase>.loggerStart(MethodBase.GetCurrentMethod().Name, String.Format("Inicia el proceso de guardar el contenido"), this);
-            var sqlProvider = SQLProvider.Instance;
+            LoggerMessage<ContentDatabase>.loggerStart(MethodBase.GetCurrentMethod().Name, "Inicia el proceso de guardar el contenido", this);
             bool flag = true;
             DBDetails details = null;
             try
@@ -333,7 +332,7 @@ namespace ContentManager.Database
                 content.Dispose();
             }
 
-            LoggerMessage<ContentDatabase>.loggerStop(MethodBase.GetCurrentMethod().Name, String.Format("Termina el proceso de guardar el contenido"), this);
+            LoggerMessage<ContentDatabase>.loggerStop(MethodBase.GetCurrentMethod().Name, "Termina el proceso de guardar el contenido", this);
             return flag;
         }
 
@@ -344,7 +343,7 @@ namespace ContentManager.Database
         /// <returns>Enumerable of the contents</returns>
         public IEnumerable<ContentDocument> getContentsDocuments(List<DocumentSearch> guidDocs)
         {
-            LoggerMessage<ContentDatabase>.loggerStart(MethodBase.GetCurrentMethod().Name, String.Format("Incia la busqueda del documento"), this);
+            LoggerMessage<ContentDatabase>.loggerStart(MethodBase.GetCurrentMethod().Name, "Incia la busqueda del documento", this);
             // Where is lazy, so each Count() and each later use enumerates guidDocs again. Entries
             // of any other dbDocumentType are dropped from the result.
             IEnumerable<DocumentSearch> enumDocuments = guidDocs.Where(p => p.dbDocumentType == DBDocumentType.DOCUMENT);
@@ -369,7 +368,7 @@ namespace ContentManager.Database
             // The result lists documents first and other documents after them, not in the order of
             // guidDocs.
             var contents = contentsCFDI.Concat(contentOther);
-            LoggerMessage<ContentDatabase>.loggerStop(MethodBase.GetCurrentMethod().Name, String.Format("Termina la busqueda del documento"), this);
+            LoggerMessage<ContentDatabase>.loggerStop(MethodBase.GetCurrentMethod().Name, "Termina la busqueda del documento", this);
             return contents;
         }
 
@@ -490,7 +489,6 @@ namespace ContentManager.Database
         /// </summary>
         public void moveDocumentToFSWorker(string docType)
         {
-            var sqlProvider = SQLProvider.Instance;
             // The fresh guid makes the dictionary key unique to this run. The reference guid ties
             // together the start and end entries of the run.
             Guid idProvider = Guid.NewGuid();
@@ -572,7 +570,7 @@ namespace ContentManager.Database
                 } while (freeSpace <= backupSpace);
 
                 //Ending process
-                string finalValue = $"0|0|0|||";
+                string finalValue = "0|0|0|||";
                 // The end entry always has the value "0|0|0|||". On an exception, the error
                 // message is appended after it.
                 ProviderDictionary.setValueDictionaryProcess(idDictionary, finalValue, processType, reference.ToString());
@@ -581,7 +579,7 @@ namespace ContentManager.Database
             }
             catch (Exception e)
             {
-                ProviderDictionary.setValueDictionaryProcess(idDictionary, $"0|0|0|||" + e.Message, processType, reference.ToString());
+                ProviderDictionary.setValueDictionaryProcess(idDictionary, "0|0|0|||" + e.Message, processType, reference.ToString());
                 LoggerMessage<ContentDatabase>.loggerCritical(MethodBase.GetCurrentMethod().Name, "Error el worker no se pudo ejecutar " + e.Message, this);
             }
         }
