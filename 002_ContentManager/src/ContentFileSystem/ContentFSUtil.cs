@@ -314,21 +314,21 @@ namespace ContentManager.ContentFileSystem
                 LoggerMessage<ContentFSUtil>.loggerVerbose(MethodInfo.GetCurrentMethod().Name, "La ruta del File System es " + path, this);
 
                 CompanyDirectory companyDir = DirectoryDictionary.getCompanyDirectory(guidCompany);
-                KeyValuePair<string, int> orderList = new KeyValuePair<string, int>();
+                KeyValuePair<string, int> leastUsedFolder = new KeyValuePair<string, int>();
 
                 if (docType == DBDocumentType.DOCUMENT)
                 {
-                    orderList = companyDir.documentFolder.manager.OrderBy(x => x.Key).OrderBy(x => x.Value).FirstOrDefault();
-                    companyDir.documentFolder.setCountFiles(orderList.Key, orderList.Value);
+                    leastUsedFolder = companyDir.documentFolder.manager.OrderBy(x => x.Key).OrderBy(x => x.Value).FirstOrDefault();
+                    companyDir.documentFolder.setCountFiles(leastUsedFolder.Key, leastUsedFolder.Value);
                 }
                 else
                 {
-                    orderList = companyDir.otherFolder.manager.OrderBy(x => x.Key).OrderBy(x => x.Value).FirstOrDefault();
-                    companyDir.otherFolder.setCountFiles(orderList.Key, orderList.Value);
+                    leastUsedFolder = companyDir.otherFolder.manager.OrderBy(x => x.Key).OrderBy(x => x.Value).FirstOrDefault();
+                    companyDir.otherFolder.setCountFiles(leastUsedFolder.Key, leastUsedFolder.Value);
                 }
 
                 LoggerMessage<ContentFSUtil>.loggerInfo(MethodInfo.GetCurrentMethod().Name, "Obteniendo la subcarpeta con menor cantidad de archivos del File System", this);
-                return orderList.Key;
+                return leastUsedFolder.Key;
             }
             catch(Exception ex)
             {

@@ -801,7 +801,7 @@ namespace ContentManager.Database
                         // does not match. That changes both the content type and the documentType
                         // that is returned.
                         DocumentType DocType = getDocumentType(doc.documentType);
-                        DBDocumentType DBDocType2 = getDBDocumentType(doc.documentType);
+                        DBDocumentType DBTypeDoc = getDBDocumentType(doc.documentType);
 
                         string filename = !(doc.documentType.ToLower().Equals(DocumentType.OTHER.ToString().ToLower()) || 
                             doc.documentType.ToLower().Equals(DocumentType.CERTIFICATE.ToString().ToLower())) ? doc.guidDocument + ".xml" : doc.filename;
@@ -817,7 +817,7 @@ namespace ContentManager.Database
                         //Return file system or content database
                         if (doc.content.Equals(""))
                         {
-                            content.content = contentFS.getContentFile(guidCompany, filename, doc.subDirectory, DBDocType2);
+                            content.content = contentFS.getContentFile(guidCompany, filename, doc.subDirectory, DBTypeDoc);
                         }
                         else
                         {
