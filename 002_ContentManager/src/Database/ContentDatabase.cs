@@ -43,7 +43,7 @@ namespace ContentManager.Database
         private DefaultDatabase defaultDB;
 
         /// <summary>
-        /// Size in GB who determined the space of backup
+        /// Size in MB who determined the space of backup
         /// </summary>
         private static double BACKUPSPACE = 0;
 

@@ -25,12 +25,12 @@ namespace ContentManager.Entities
         public Task taskOther { get; set; }
 
         /// <summary>
-        /// Variable que indica si se ha realizado el proceso secundario inicial
+        /// Variable que indica que si se ha realizado el proceso documental inicial
         /// </summary>
         public Boolean isMoveDocument { get; set; }
 
         /// <summary>
-        /// Variable que indica que si se ha realizado el proceso documental inicial
+        /// Variable que indica si se ha realizado el proceso secundario inicial
         /// </summary>
         public Boolean isMoveOther { get; set; }
 
