@@ -213,9 +213,8 @@ namespace ContentManager.ContentFileSystem
             {
                 try
                 {
-                    string path = docPath.ToString();
                     LoggerMessage<ContentFSUtil>.loggerVerbose(MethodInfo.GetCurrentMethod().Name, "La ruta del documento en el File System es " + pathDir, this);
-                    return new FileStream(path, FileMode.Open, FileAccess.Read);
+                    return new FileStream(docPath, FileMode.Open, FileAccess.Read);
                 }                
                 catch (Exception ex)
                 {
@@ -315,21 +314,21 @@ namespace ContentManager.ContentFileSystem
                 LoggerMessage<ContentFSUtil>.loggerVerbose(MethodInfo.GetCurrentMethod().Name, "La ruta del File System es " + path, this);
 
                 CompanyDirectory companyDir = DirectoryDictionary.getCompanyDirectory(guidCompany);
-                KeyValuePair<string, int> orderList = new KeyValuePair<string, int>();
+                KeyValuePair<string, int> leastUsedFolder = new KeyValuePair<string, int>();
 
-                if ((DBDocumentType)docType == DBDocumentType.DOCUMENT)
+                if (docType == DBDocumentType.DOCUMENT)
                 {
-                    orderList = companyDir.documentFolder.manager.OrderBy(x => x.Key).OrderBy(x => x.Value).FirstOrDefault();
-                    companyDir.documentFolder.setCountFiles(orderList.Key, orderList.Value);
+                    leastUsedFolder = companyDir.documentFolder.manager.OrderBy(x => x.Key).OrderBy(x => x.Value).FirstOrDefault();
+                    companyDir.documentFolder.setCountFiles(leastUsedFolder.Key, leastUsedFolder.Value);
                 }
                 else
                 {
-                    orderList = companyDir.otherFolder.manager.OrderBy(x => x.Key).OrderBy(x => x.Value).FirstOrDefault();
-                    companyDir.otherFolder.setCountFiles(orderList.Key, orderList.Value);
+                    leastUsedFolder = companyDir.otherFolder.manager.OrderBy(x => x.Key).OrderBy(x => x.Value).FirstOrDefault();
+                    companyDir.otherFolder.setCountFiles(leastUsedFolder.Key, leastUsedFolder.Value);
                 }
 
                 LoggerMessage<ContentFSUtil>.loggerInfo(MethodInfo.GetCurrentMethod().Name, "Obteniendo la subcarpeta con menor cantidad de archivos del File System", this);
-                return orderList.Key;
+                return leastUsedFolder.Key;
             }
             catch(Exception ex)
             {
@@ -357,7 +356,7 @@ namespace ContentManager.ContentFileSystem
             string SQLFolder = string.Format("{0}_{1}", guidCompany, PREFIX_SQL);
 
             string filePath = Path.Combine(pathFS, SQLFolder);
-            string path =  (DBDocumentType)docType == DBDocumentType.DOCUMENT ? Path.Combine(filePath, DOCFolder) : Path.Combine(filePath, OTRFolder);
+            string path =  docType == DBDocumentType.DOCUMENT ? Path.Combine(filePath, DOCFolder) : Path.Combine(filePath, OTRFolder);
 
             LoggerMessage<ContentFSUtil>.loggerVerbose(MethodInfo.GetCurrentMethod().Name, "La ruta del File System es " + path, this);
             try
