@@ -239,8 +239,8 @@ namespace bribeLia.RdlDesign.ReportAction
             // The data object is set before Initialize, so Initialize can read it.
             if ((actionControl != null) && (actionObject != null))
             {
-                ((ActionControl.IActionControl)actionControl).ActionObject = actionObject;
-                ((ActionControl.IActionControl)actionControl).Initialize(_dxDraw, _dsName);
+                actionControl.ActionObject = actionObject;
+                actionControl.Initialize(_dxDraw, _dsName);
             }
             return actionControl;
         }
