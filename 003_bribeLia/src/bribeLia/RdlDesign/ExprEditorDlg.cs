@@ -773,7 +773,7 @@ namespace bribeLia.RdlDesign
 
             // These lookups rely on the group texts used in InitDotNetFunctions and
             // InitOtherFunctions; if a text differs, the lookup returns null.
-            UltraTreeNode finDtNode = tvOp.Tree.Nodes.Cast<UltraTreeNode>().FirstOrDefault(n => n.Text == "Функции Дата/Время");
+            UltraTreeNode dateNode = tvOp.Tree.Nodes.Cast<UltraTreeNode>().FirstOrDefault(n => n.Text == "Функции Дата/Время");
             UltraTreeNode stringNode = tvOp.Tree.Nodes.Cast<UltraTreeNode>().FirstOrDefault(n => n.Text == "Строковые функции");
             UltraTreeNode mathNode = tvOp.Tree.Nodes.Cast<UltraTreeNode>().FirstOrDefault(n => n.Text == "Математические функции");
             UltraTreeNode convertNode = tvOp.Tree.Nodes.Cast<UltraTreeNode>().FirstOrDefault(n => n.Text == "Функции преобразования");
@@ -794,7 +794,7 @@ namespace bribeLia.RdlDesign
                         node = arrayNode;
                         break;                  
                     case "Функции Дата/Время":
-                        node = finDtNode;
+                        node = dateNode;
                         break;
                     case "Строковые функции":
                         node = stringNode;
@@ -838,10 +838,10 @@ namespace bribeLia.RdlDesign
             UltraTreeNode varNode = tvOp.Tree.Nodes.Cast<UltraTreeNode>().FirstOrDefault(n => n.Text == "Функции переменных");
             UltraTreeNode arrayNode = tvOp.Tree.Nodes.Cast<UltraTreeNode>().FirstOrDefault(n => n.Text == "Функции массивов");
 
-            UltraTreeNode finDtNode = tvOp.Tree.Nodes.Cast<UltraTreeNode>().FirstOrDefault(n => n.Text == "Функции Дата/Время");
-            UltraTreeNode finStringNode = tvOp.Tree.Nodes.Cast<UltraTreeNode>().FirstOrDefault(n => n.Text == "Строковые функции");
-            UltraTreeNode finMathNode = tvOp.Tree.Nodes.Cast<UltraTreeNode>().FirstOrDefault(n => n.Text == "Математические функции");
-            UltraTreeNode finConvertNode = tvOp.Tree.Nodes.Cast<UltraTreeNode>().FirstOrDefault(n => n.Text == "Функции преобразования");
+            UltraTreeNode dateNode = tvOp.Tree.Nodes.Cast<UltraTreeNode>().FirstOrDefault(n => n.Text == "Функции Дата/Время");
+            UltraTreeNode stringNode = tvOp.Tree.Nodes.Cast<UltraTreeNode>().FirstOrDefault(n => n.Text == "Строковые функции");
+            UltraTreeNode mathNode = tvOp.Tree.Nodes.Cast<UltraTreeNode>().FirstOrDefault(n => n.Text == "Математические функции");
+            UltraTreeNode convertNode = tvOp.Tree.Nodes.Cast<UltraTreeNode>().FirstOrDefault(n => n.Text == "Функции преобразования");
             UltraTreeNode statementNode = tvOp.Tree.Nodes.Cast<UltraTreeNode>().FirstOrDefault(n => n.Text == "Инструкции");
             UltraTreeNode otherNode = null;
 
@@ -860,16 +860,16 @@ namespace bribeLia.RdlDesign
                         node = arrayNode;
                         break;
                     case "Функции Дата/Время":
-                        node = finDtNode;
+                        node = dateNode;
                         break;
                     case "Строковые функции":
-                        node = finStringNode;
+                        node = stringNode;
                         break;
                     case "Математические функции":
-                        node = finMathNode;
+                        node = mathNode;
                         break;
                     case "Функции преобразования":
-                        node = finConvertNode;
+                        node = convertNode;
                         break;
                     case "Инструкции":
                         node = statementNode;
