@@ -1024,8 +1024,7 @@ namespace bribeLia.RdlDesign
             foreach (string item in DwhList)
             {
                 string type = GetFuncGroup(item);
-                string desc = item;
-                statReservedWords.Add(new IntelliSenseItem(GetItemType(type), desc, GetFuncsDescription(type, item, true)));
+                statReservedWords.Add(new IntelliSenseItem(GetItemType(type), item, GetFuncsDescription(type, item, true)));
             }
 
             //statements
@@ -1046,8 +1045,7 @@ namespace bribeLia.RdlDesign
             foreach (string item in VbList)
             {
                 string type = GetFuncGroup(item);
-                string desc = item;
-                statReservedWords.Add(new IntelliSenseItem(GetItemType(type), desc, GetFuncsDescription(type, item, true)));
+                statReservedWords.Add(new IntelliSenseItem(GetItemType(type), item, GetFuncsDescription(type, item, true)));
             }
 
             // aggregate functions
@@ -1068,36 +1066,31 @@ namespace bribeLia.RdlDesign
             foreach (string item in MathList)
             {
                 string type = "Математические функции";
-                string desc = item;
-                statReservedWords.Add(new IntelliSenseItem(IntelliSenseItemType.MathFunction, desc,
+                statReservedWords.Add(new IntelliSenseItem(IntelliSenseItemType.MathFunction, item,
                     GetFuncsDescription(type, item, true)));
             }
             foreach (string item in StringList)
             {
                 string type = "Строковые функции";
-                string desc = item;
-                statReservedWords.Add(new IntelliSenseItem(IntelliSenseItemType.StringFunction, desc,
+                statReservedWords.Add(new IntelliSenseItem(IntelliSenseItemType.StringFunction, item,
                     GetFuncsDescription(type, item, true)));
             }
             foreach (string item in DateList)
             {
                 string type = "Функции Дата/Время";
-                string desc = item;
-                statReservedWords.Add(new IntelliSenseItem(IntelliSenseItemType.DateFunction, desc,
+                statReservedWords.Add(new IntelliSenseItem(IntelliSenseItemType.DateFunction, item,
                     GetFuncsDescription(type, item, true)));
             }
             foreach (string item in FinansList)
             {
                 string type = "Финансовые функции";
-                string desc = item;
-                statReservedWords.Add(new IntelliSenseItem(IntelliSenseItemType.FinFunction, desc,
+                statReservedWords.Add(new IntelliSenseItem(IntelliSenseItemType.FinFunction, item,
                     GetFuncsDescription(type, item, true)));
             }
             foreach (string item in ConvertList)
             {
                 string type = "Функции преобразования";
-                string desc = item;
-                statReservedWords.Add(new IntelliSenseItem(IntelliSenseItemType.ConvertFunction, desc,
+                statReservedWords.Add(new IntelliSenseItem(IntelliSenseItemType.ConvertFunction, item,
                     GetFuncsDescription(type, item, true)));
             }
         }
@@ -1533,9 +1526,7 @@ namespace bribeLia.RdlDesign
             {
                 if (item != prev)
                 {
-                    string node_text = item;
-
-                    UltraTreeNode node = new UltraTreeNode(null, node_text);
+                    UltraTreeNode node = new UltraTreeNode(null, item);
                     node.Tag = item;
                     ndRoot.Nodes.Add(node);
 
