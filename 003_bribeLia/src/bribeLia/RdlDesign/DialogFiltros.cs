@@ -48,9 +48,6 @@ namespace bribeLia.RdlDesign
             stFlt = stFilter;
             tipoFiltro = FilterType;
 
-            string NombreTabla = itmGrd.tabla.name;
-            string NombreCampo = itmGrd.campo.name;
-
             // A filter that already has parameters starts with Aceptar disabled until the user
             // changes something; Tipo 'E' reopens it in existing-parameter mode.
             if (stFlt.Parametros.Count != 0)
@@ -258,13 +255,9 @@ namespace bribeLia.RdlDesign
         /// </summary>
         public bool IsNumeric(object Expression)
         {
-            bool isNum;
-
             double retNum;
 
-            isNum = Double.TryParse(Convert.ToString(Expression), System.Globalization.NumberStyles.Any, System.Globalization.NumberFormatInfo.InvariantInfo, out retNum); 
-
-            return isNum;
+            return Double.TryParse(Convert.ToString(Expression), System.Globalization.NumberStyles.Any, System.Globalization.NumberFormatInfo.InvariantInfo, out retNum);
         }
 
         private void btnRem_Click(object sender, EventArgs e)
