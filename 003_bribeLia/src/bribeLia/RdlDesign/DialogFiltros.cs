@@ -298,29 +298,29 @@ namespace bribeLia.RdlDesign
                 {
                     // Range fields get a pair named after the field with "_Desde" and "_Hasta";
                     // e.g. field "Fecha" gives "Fecha_Desde" and "Fecha_Hasta".
-                    ReportParm item = new ReportParm(this.stFlt.stCampo.name + "_Desde");
-                    ReportParm parm2 = new ReportParm(this.stFlt.stCampo.name + "_Hasta");
-                    item.Prompt = this.stFlt.stCampo.desc + " Desde:";
-                    parm2.Prompt = "Hasta:";
+                    ReportParm prmDesde = new ReportParm(this.stFlt.stCampo.name + "_Desde");
+                    ReportParm prmHasta = new ReportParm(this.stFlt.stCampo.name + "_Hasta");
+                    prmDesde.Prompt = this.stFlt.stCampo.desc + " Desde:";
+                    prmHasta.Prompt = "Hasta:";
                     // DataType holds the CLR type name, e.g. "System.Int32".
-                    item.DataType = this.stFlt.stCampo.datatype.ToString();
-                    parm2.DataType = this.stFlt.stCampo.datatype.ToString();
-                    item.AllowBlank = true;
-                    parm2.AllowBlank = true;
-                    item.AllowNull = true;
-                    parm2.AllowNull = true;
-                    this.stFlt.Parametros.Add(item);
-                    this.stFlt.Parametros.Add(parm2);
+                    prmDesde.DataType = this.stFlt.stCampo.datatype.ToString();
+                    prmHasta.DataType = this.stFlt.stCampo.datatype.ToString();
+                    prmDesde.AllowBlank = true;
+                    prmHasta.AllowBlank = true;
+                    prmDesde.AllowNull = true;
+                    prmHasta.AllowNull = true;
+                    this.stFlt.Parametros.Add(prmDesde);
+                    this.stFlt.Parametros.Add(prmHasta);
                     break;
                 }
                 default:
                 {
-                    ReportParm parm3 = new ReportParm(this.stFlt.stCampo.name);
-                    parm3.Prompt = this.stFlt.stCampo.desc;
-                    parm3.DataType = this.stFlt.stCampo.datatype.ToString();
-                    parm3.AllowBlank = true;
-                    parm3.AllowNull = true;
-                    this.stFlt.Parametros.Add(parm3);
+                    ReportParm prm = new ReportParm(this.stFlt.stCampo.name);
+                    prm.Prompt = this.stFlt.stCampo.desc;
+                    prm.DataType = this.stFlt.stCampo.datatype.ToString();
+                    prm.AllowBlank = true;
+                    prm.AllowNull = true;
+                    this.stFlt.Parametros.Add(prm);
                     break;
                 }
                 }
