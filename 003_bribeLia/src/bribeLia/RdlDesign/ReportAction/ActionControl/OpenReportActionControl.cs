@@ -166,15 +166,15 @@ namespace bribeLia.RdlDesign.ReportAction.ActionControl
                 var reportParameters = report.UserReportParameters;
                 // One array is reused for every row because Rows.Add copies its values into a new
                 // row; the order must match the columns name, value, skip, unblock.
-                var valueType = new object[4];
+                var rowValues = new object[4];
 
                 foreach (UserReportParameter reportParameter in reportParameters)
                 {
-                    valueType[0] = reportParameter.Name;
-                    valueType[1] = "";
-                    valueType[2] = false;
-                    valueType[3] = false;
-                    dsParameters.Tables[0].Rows.Add(valueType);
+                    rowValues[0] = reportParameter.Name;
+                    rowValues[1] = "";
+                    rowValues[2] = false;
+                    rowValues[3] = false;
+                    dsParameters.Tables[0].Rows.Add(rowValues);
                 }
             }
             finally

@@ -145,11 +145,11 @@ namespace bribeLia.RdlDesign.ReportAction.ActionControl {
             if (dxDraw.LoadEodTemplateQueries != null) {
                 var queries = dxDraw.LoadEodTemplateQueries(eodId);
                 foreach (RdlQueryInfo query in queries) {
-                    foreach (RdlParameterInfo runtimeValue in query.parameters) {
+                    foreach (RdlParameterInfo parameter in query.parameters) {
                         // The values follow the column order query, param, label, type, value, id,
                         // so "id" receives the query's short name. The value starts empty, so a
                         // parameter left blank is not saved.
-                        dsParameters.Tables[0].Rows.Add(query.fullName, runtimeValue.paramName, runtimeValue.paramCaption, runtimeValue.paramType, "", query.shortName);
+                        dsParameters.Tables[0].Rows.Add(query.fullName, parameter.paramName, parameter.paramCaption, parameter.paramType, "", query.shortName);
                     }
                 }
 
